@@ -17,5 +17,10 @@ namespace Prilelix.DAL.DataAccess.Common
 		/// Add the filter or ignore it.
 		/// </summary>
 		Or,
+
+		/// <summary>
+		/// Another name of And, as the program reads it.
+		/// </summary>
+		AND = And,
 	}
 }

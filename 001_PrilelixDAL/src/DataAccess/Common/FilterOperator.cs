@@ -67,6 +67,12 @@ namespace Prilelix.DAL.DataAccess.Common
         /// Compares a <see cref="Column"/> to a list of values and checks if the values are not one
         /// of the values listed.
         /// </summary>
-        NotIn
+        NotIn,
+
+        /// <summary>
+        /// Other names of the operators above, as the program reads them.
+        /// </summary>
+        Equal = Equals, EqualTo = Equals, NotEqual = NotEquals, LessThanOrEqual = LessThanOrEquals,
+        GreaterThanOrEqualTo = GreaterThanOrEquals, Inside = In
     }
 }

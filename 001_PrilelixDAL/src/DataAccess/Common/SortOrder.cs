@@ -17,5 +17,10 @@ namespace Prilelix.DAL.DataAccess.Common
 		/// Orders the records in descending order.
 		/// </summary>
 		Descending,
+
+		/// <summary>
+		/// Other names of the orders above, as the program reads them.
+		/// </summary>
+		Asc = Ascending, DESC = Descending,
 	}
 }

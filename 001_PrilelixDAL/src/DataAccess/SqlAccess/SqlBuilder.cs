@@ -5,6 +5,7 @@ using Prilelix.DAL.Domain;
 using Prilelix.DAL.Domain.Common;
 using Prilelix.DAL.DataAccess.Common;
 using System.Data.SqlClient;
+using SortOrder = Prilelix.DAL.DataAccess.Common.SortOrder;
 using System.Globalization;
 
 

@@ -6,9 +6,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 
-using Prilelix.DAL.Domain.Common;
-using Prilelix.DAL.DataAccess.SqlAccess;
-using Prilelix.DAL.DataAccess.Common;
+using global::Prilelix.DAL.Domain.Common;
+using global::Prilelix.DAL.DataAccess.SqlAccess;
+using global::Prilelix.DAL.DataAccess.Common;
 
 /// <summary>
 /// Persistent plain group holding only a name; a primary key of 0 marks an object not yet stored.

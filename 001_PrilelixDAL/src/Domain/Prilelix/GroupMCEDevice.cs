@@ -6,9 +6,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 
-using Prilelix.DAL.Domain.Common;
-using Prilelix.DAL.DataAccess.SqlAccess;
-using Prilelix.DAL.DataAccess.Common;
+using global::Prilelix.DAL.Domain.Common;
+using global::Prilelix.DAL.DataAccess.SqlAccess;
+using global::Prilelix.DAL.DataAccess.Common;
 
 /// <summary>
 /// Persistent device group row with a name, product id, group id and group type id; a primary key

@@ -2,9 +2,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 {
 	using System;
 	using System.Collections;	
-	using Prilelix.DAL.Domain.Common;
-	using Prilelix.DAL.DataAccess.Common;
-	using Prilelix.DAL.DataAccess.SqlAccess;
+	using global::Prilelix.DAL.Domain.Common;
+	using global::Prilelix.DAL.DataAccess.Common;
+	using global::Prilelix.DAL.DataAccess.SqlAccess;
 	using System.Text;
 	using System.Data;
 	using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Text;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.DataAccess.SqlAccess;
 using Prilelix.DAL.Domain.Common;
-using Prilelix.DAL.DataAccess.Common.Operators;
 namespace Prilelix.DAL.Domain.Prilelix
 {
     ///<summary>

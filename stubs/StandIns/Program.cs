@@ -1,0 +1,18 @@
+// The stand-ins' host: starts each listener named on the command line on 127.0.0.1 and runs until
+// it is stopped. Usage: StandIns --sql PORT --schema FILE --seed FILE
+namespace StandIns;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        var options = new Dictionary<string, string>();
+        for (int i = 0; i + 1 < args.Length; i += 2)
+            options[args[i].TrimStart('-')] = args[i + 1];
+        if (options.TryGetValue("sql", out var sqlPort))
+            new SqlServerStandIn(options["schema"], options["seed"]).Start(int.Parse(sqlPort));
+        Console.WriteLine("stand-ins ready");
+        Thread.Sleep(Timeout.Infinite);
+        return 0;
+    }
+}

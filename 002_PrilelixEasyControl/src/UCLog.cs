@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.ServiceModel;
 using Prilelix.DAL.DataAccess.Common;
+using SortOrder = Prilelix.DAL.DataAccess.Common.SortOrder;
 using Prilelix.DAL.Domain.Prilelix;
 using Prilelix.EasyControl.ClassControl;
 

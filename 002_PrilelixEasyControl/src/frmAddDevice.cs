@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.Domain.Prilelix;
 using Prilelix.EasyControl.ClassControl;
-using DevExpress.Utils;
 using DevExpress.XtraEditors;
 namespace Prilelix.EasyControl
 {

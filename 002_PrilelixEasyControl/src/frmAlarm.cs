@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.Domain.Prilelix;
 using Janus.Windows.EditControls;
-using Prilelix.DAL.ClassControl;
 using System.Collections;
 using DevExpress.XtraEditors;
 using Prilelix.EasyControl.ClassControl;

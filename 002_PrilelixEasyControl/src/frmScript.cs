@@ -8,7 +8,6 @@ using Prilelix.DAL.DataAccess.Common;
 using Janus.Windows.EditControls;
 using Janus.Windows.GridEX;
 using Prilelix.EasyControl.ClassControl;
-using Prilelix.EasyControl.DeviceControl;
 namespace Prilelix.EasyControl
 {
     public partial class frmScript : XtraForm

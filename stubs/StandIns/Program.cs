@@ -1,5 +1,6 @@
 // The stand-ins' host: starts each listener named on the command line on 127.0.0.1 and runs until
-// it is stopped. Usage: StandIns --sql PORT --schema FILE --seed FILE
+// it is stopped. Usage: StandIns [--sql PORT --schema FILE --seed FILE] [--device PORT]
+// [--soap PORT (with --device)]
 namespace StandIns;
 
 static class Program
@@ -11,6 +12,10 @@ static class Program
             options[args[i].TrimStart('-')] = args[i + 1];
         if (options.TryGetValue("sql", out var sqlPort))
             new SqlServerStandIn(options["schema"], options["seed"]).Start(int.Parse(sqlPort));
+        if (options.TryGetValue("device", out var devicePort))
+            new DeviceServerStandIn().Start(int.Parse(devicePort));
+        if (options.TryGetValue("soap", out var soapPort))
+            new ServicePageStandIn("127.0.0.1", int.Parse(options["device"])).Start(int.Parse(soapPort));
         Console.WriteLine("stand-ins ready");
         Thread.Sleep(Timeout.Infinite);
         return 0;

@@ -9,12 +9,8 @@ using Prilelix.EasyControl.GuiControl;
 using Prilelix.EasyControl.ClassControl;
 using System.Configuration;
 using Prilelix.DAL.DataAccess.Common;
-using Prilelix.DAL.DataAccess.Common.Provider;
 using Prilelix.DAL.DataAccess;
-using Janus.Windows.UI.StatusBar;
-using Prilelix.DAL.Utility;
 using Janus.Windows.Ribbon;
-using Prilelix.DAL.DataAccess.Master;
 using SuperTipSettings = Janus.Windows.Common.SuperTipSettings;
 
 namespace Prilelix.EasyControl.GuiControl

@@ -51,10 +51,21 @@ namespace Prilelix.DAL.DataAccess.Common
         /// <param name="useHashing">A boolean value indiacting whether hashing of key is required for decryption or not.</param>
         public static string Decrypt(string cipherString, bool useHashing)
         {
+            return Decrypt(privateKey, cipherString, useHashing);
+        }
+
+        /// <summary>
+        /// This method is used to dencrypt a string under the given key.
+        /// </summary>
+        /// <param name="key">The key the string was encrypted under.</param>
+        /// <param name="cipherString">The cipher string which is to be decrypted.</param>
+        /// <param name="useHashing">A boolean value indiacting whether hashing of key is required for decryption or not.</param>
+        public static string Decrypt(string key, string cipherString, bool useHashing)
+        {
             byte[] keyArray;
             byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-            string _key = CreateHashCode(privateKey);
+            string _key = CreateHashCode(key);
 
             if (useHashing)
             {

@@ -1,0 +1,97 @@
+using System;
+using System.Windows.Forms;
+using Prilelix.EasyControl.ClassControl;
+
+namespace Prilelix.EasyControl
+{
+    /// <summary>
+    /// The main window: a tool bar that switches the panels shown below it and opens the dialogs.
+    /// Each panel is created the first time it is shown and kept; the home panel is the first
+    /// child of the panel area.
+    /// </summary>
+    public class frmMain : DevExpress.XtraEditors.XtraForm
+    {
+        private Panel ctrlContent;
+        private ToolStrip ctrlMenu;
+
+        public frmMain()
+        {
+            InitializeComponent();
+            Text = "Prilelix - " + FormBase.UserName + " [" + FormBase.ProductId + "]";
+        }
+
+        /// <summary>
+        /// Shows the panel of type T, creating it on first use; the others are hidden.
+        /// </summary>
+        private T ShowPanel<T>() where T : Control, new()
+        {
+            T panel = null;
+            foreach (Control control in ctrlContent.Controls)
+            {
+                if (control is T)
+                    panel = (T)control;
+            }
+            if (panel == null)
+            {
+                panel = new T();
+                panel.Dock = DockStyle.Fill;
+                ctrlContent.Controls.Add(panel);
+            }
+            foreach (Control control in ctrlContent.Controls)
+                control.Visible = control == panel;
+            return panel;
+        }
+
+        private T FindPanel<T>() where T : Control
+        {
+            foreach (Control control in ctrlContent.Controls)
+            {
+                if (control is T)
+                    return (T)control;
+            }
+            return null;
+        }
+
+        private void AddMenu(string text, EventHandler click)
+        {
+            ctrlMenu.Items.Add(new ToolStripButton(text, null, click));
+        }
+
+        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Application.Exit();
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.ctrlContent = new System.Windows.Forms.Panel();
+            this.ctrlMenu = new System.Windows.Forms.ToolStrip();
+            this.SuspendLayout();
+            // 
+            // ctrlContent
+            // 
+            this.ctrlContent.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ctrlContent.Name = "ctrlContent";
+            // 
+            // ctrlMenu
+            // 
+            this.ctrlMenu.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ctrlMenu.Name = "ctrlMenu";
+            // 
+            // frmMain
+            // 
+            this.ClientSize = new System.Drawing.Size(1000, 660);
+            this.Controls.Add(this.ctrlContent);
+            this.Controls.Add(this.ctrlMenu);
+            this.Name = "frmMain";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

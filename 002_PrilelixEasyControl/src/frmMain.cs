@@ -18,6 +18,31 @@ namespace Prilelix.EasyControl
         {
             InitializeComponent();
             Text = "Prilelix - " + FormBase.UserName + " [" + FormBase.ProductId + "]";
+            ShowPanel<UCHomeControlV2>();
+            AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>(); });
+            AddMenu("Thiết bị", delegate { ShowPanel<UCClasssicV2>(); });
+            AddMenu("Nhật ký", delegate { ShowPanel<UCLog>(); });
+            AddMenu("Thêm thiết bị", delegate
+            {
+                frmAddDevice frm = new frmAddDevice();
+                frm.passData = DeviceAdded;
+                frm.ShowDialog(this);
+            });
+            AddMenu("Tên thiết bị", delegate { new frmSetupLight().ShowDialog(this); });
+            AddMenu("Phòng", delegate { new frmRoomLight().ShowDialog(this); });
+            AddMenu("Báo động", delegate { new frmAlarm().ShowDialog(this); });
+        }
+
+        /// <summary>
+        /// A new device shows on the home and group panels.
+        /// </summary>
+        private void DeviceAdded(bool isOK)
+        {
+            if (!isOK)
+                return;
+            FindPanel<UCHomeControlV2>().LoadControl();
+            if (FindPanel<UCClasssicV2>() != null)
+                FindPanel<UCClasssicV2>().LoadControl();
         }
 
         /// <summary>

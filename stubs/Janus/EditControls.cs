@@ -82,8 +82,16 @@ namespace Janus.Windows.EditControls
         public UI.Office2007ColorScheme Office2007ColorScheme { get; set; }
     }
 
-    public class UIGroupBox : GroupBox
+    public class UIGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public FormatStyle FormatStyle { get; } = new FormatStyle();
         public TextAlignment TextAlignment { get; set; }
         public UI.Dock.PanelVisualStyle VisualStyle { get; set; }
@@ -114,7 +122,8 @@ namespace Janus.Windows.EditControls
             DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
-        // The value of the selected item; setting it selects the item with that value.
+        // The value of the selected item; setting it selects the item with that value (or with
+        // that value's text, as a value read back from text is given).
         public new object SelectedValue
         {
             get { return SelectedItem is UIComboBoxItem item ? item.Value : null; }
@@ -122,7 +131,7 @@ namespace Janus.Windows.EditControls
             {
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    if (Items[i] is UIComboBoxItem item && Equals(item.Value, value))
+                    if (Items[i] is UIComboBoxItem item && (Equals(item.Value, value) || Equals(Convert.ToString(item.Value), Convert.ToString(value))))
                     {
                         SelectedIndex = i;
                         return;

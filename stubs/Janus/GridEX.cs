@@ -179,8 +179,16 @@ namespace Janus.Windows.GridEX.EditControls
     }
 
     // A drop-down list bound to a DataTable: DisplayMember is shown, ValueMember is the Value.
-    public class MultiColumnCombo : ComboBox
+    public class MultiColumnCombo : ComboBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public MultiColumnCombo()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;

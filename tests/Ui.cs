@@ -77,6 +77,8 @@ namespace Prilelix.Tests
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo info = target.GetType().GetMethod(method, Members);
+            if (info == null)
+                throw new MissingMethodException(target.GetType().Name, method);
             try
             {
                 return info.Invoke(target, args);
@@ -95,7 +97,10 @@ namespace Prilelix.Tests
 
         public static T Get<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, Members).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(field, Members) == null)
+                type = type.BaseType;
+            return (T)type.GetField(field, Members).GetValue(target);
         }
 
         // Sends through the client and waits for the device server's answer.

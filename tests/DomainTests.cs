@@ -50,7 +50,7 @@ namespace Prilelix.Tests
         {
             ButtonProduct device = new ButtonProduct();
             device.Name = Unique("Light-");
-            device.ProductId = 1;
+            device.ProductId = 2;
             device.ButtonId = 1;
             device.GroupId = 2;
             device.REIndex = 3;
@@ -100,7 +100,7 @@ namespace Prilelix.Tests
             ButtonProduct device = new ButtonProduct();
             device.Name = Unique("d");
             device.ButtonId = 3;
-            device.ProductId = 1;
+            device.ProductId = 2;
             device.Save();
             ArrayList devices = new ArrayList();
             devices.Add(ButtonProduct.GetByPrimaryKey(device.PrimaryKey));

@@ -29,7 +29,7 @@ namespace Prilelix.Tests
             FormBase.IsAdmin = true;
         }
 
-        // Runs the action; each message box that opens is answered and its text recorded, and
+        // Runs the action; each message box that opens is answered (Yes) and its text recorded, and
         // each dialog of a type named in dialogs is worked by its handler once.
         public static List<string> Run(Action action, params (string Type, Action<Form> Work)[] dialogs)
         {
@@ -45,7 +45,7 @@ namespace Prilelix.Tests
                     if (form.GetType().Name == "MessageBoxForm")
                     {
                         messages.Add((string)form.GetType().GetField("msgbox_text", Members).GetValue(form));
-                        form.DialogResult = DialogResult.OK;
+                        form.DialogResult = DialogResult.Yes;
                         form.Close();
                         continue;
                     }

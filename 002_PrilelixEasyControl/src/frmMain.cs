@@ -22,6 +22,7 @@ namespace Prilelix.EasyControl
             AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>(); });
             AddMenu("Thiết bị", delegate { ShowPanel<UCClasssicV2>(); });
             AddMenu("Nhật ký", delegate { ShowPanel<UCLog>(); });
+            AddMenu("Tài khoản", delegate { new frmAccount().ShowDialog(this); });
             AddMenu("Thêm thiết bị", delegate
             {
                 frmAddDevice frm = new frmAddDevice();

@@ -204,10 +204,22 @@ namespace Janus.Windows.GridEX.EditControls
             set { DropDownStyle = value == ComboStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
         }
 
+        // Setting it selects the row whose ValueMember column has that value or that value's text.
         public object Value
         {
             get { return SelectedValue; }
-            set { SelectedValue = value; }
+            set
+            {
+                for (int i = 0; i < Items.Count; i++)
+                {
+                    if (Items[i] is System.Data.DataRowView row && Convert.ToString(row[ValueMember]) == Convert.ToString(value))
+                    {
+                        SelectedIndex = i;
+                        return;
+                    }
+                }
+                SelectedIndex = -1;
+            }
         }
 
         public event EventHandler ValueChanged;

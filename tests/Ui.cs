@@ -29,7 +29,10 @@ namespace Prilelix.Tests
             FormBase.IsAdmin = true;
         }
 
-        // Runs the action; each message box that opens is answered (Yes) and its text recorded, and
+        // How the message boxes are answered.
+        public static DialogResult Reply = DialogResult.Yes;
+
+        // Runs the action; each message box that opens is answered with Reply and its text recorded, and
         // each dialog of a type named in dialogs is worked by its handler once.
         public static List<string> Run(Action action, params (string Type, Action<Form> Work)[] dialogs)
         {
@@ -45,8 +48,9 @@ namespace Prilelix.Tests
                     if (form.GetType().Name == "MessageBoxForm")
                     {
                         messages.Add((string)form.GetType().GetField("msgbox_text", Members).GetValue(form));
-                        form.DialogResult = DialogResult.Yes;
-                        form.Close();
+                        Button reply = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == Reply.ToString())
+                            ?? form.Controls.OfType<Button>().First();
+                        reply.PerformClick();
                         continue;
                     }
                     var work = dialogs.FirstOrDefault(d => d.Type == form.GetType().Name);

@@ -21,7 +21,14 @@ namespace Prilelix.EasyControl
             ShowPanel<UCHomeControlV2>();
             AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>(); });
             AddMenu("Thiết bị", delegate { ShowPanel<UCClasssicV2>(); });
+            AddMenu("Ngữ cảnh", delegate { ShowPanel<UCScript>(); });
             AddMenu("Nhật ký", delegate { ShowPanel<UCLog>(); });
+            AddMenu("Ngữ cảnh mới", delegate
+            {
+                frmScript frm = new frmScript();
+                frm.passData = ScenesChanged;
+                frm.ShowDialog(this);
+            });
             AddMenu("Tài khoản", delegate { new frmAccount().ShowDialog(this); });
             AddMenu("Thêm thiết bị", delegate
             {
@@ -32,6 +39,19 @@ namespace Prilelix.EasyControl
             AddMenu("Tên thiết bị", delegate { new frmSetupLight().ShowDialog(this); });
             AddMenu("Phòng", delegate { new frmRoomLight().ShowDialog(this); });
             AddMenu("Báo động", delegate { new frmAlarm().ShowDialog(this); });
+        }
+
+        /// <summary>
+        /// A new scene shows on the scene panel, which reloads whenever it becomes visible.
+        /// </summary>
+        private void ScenesChanged()
+        {
+            UCScript scenes = FindPanel<UCScript>();
+            if (scenes != null && scenes.Visible)
+            {
+                scenes.Visible = false;
+                scenes.Visible = true;
+            }
         }
 
         /// <summary>

@@ -182,7 +182,7 @@ namespace Prilelix.EasyControl
                 }
                 else if (dtgridDevice.SelectedItems[i].GetRow().Cells[3].Value.ToString() == "AC")
                 {
-                    MCE.frmPutValueIR frmPutAC = new MCE.frmPutValueIR("TV");
+                    MCE.frmPutValueIR frmPutAC = new MCE.frmPutValueIR("AC");
                     frmPutAC.passData += new MCE.frmPutValueIR.PassData(UpdateIRValue);
                     frmPutAC.ShowDialog(this);
                 }

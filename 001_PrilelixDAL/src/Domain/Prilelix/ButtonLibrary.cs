@@ -154,6 +154,11 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             return RefundAccess.GetList(filters, sortFields);
         }
+
+        public static ArrayList GetList(FilterCollection filters)
+        {
+            return RefundAccess.GetList(filters, null);
+        }
         /// <summary>
         /// It is responsible for inserting/updating the row.
         /// </summary>

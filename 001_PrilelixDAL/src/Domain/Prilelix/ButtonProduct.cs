@@ -273,6 +273,10 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             return DALAccess.GetList(filters, sortFields);
         }
+        public static ArrayList GetList(FilterCollection filters)
+        {
+            return DALAccess.GetList(filters, null);
+        }
         public static ArrayList GetListBy(FilterCollection filters)
         {
             return DALAccess.GetListBy(filters);

@@ -128,6 +128,11 @@ namespace Prilelix.DAL.Domain.Prilelix
 			return RefundAccess.GetList(filters, sortFields);
 		}
 
+		public static System.Collections.ArrayList GetList(DataAccess.Common.FilterCollection filters)
+		{
+			return RefundAccess.GetList(filters, null);
+		}
+
         public static System.Collections.ArrayList GetListExecute(
     DataAccess.Common.FilterCollection filters,
     System.Collections.ArrayList sortFields)

@@ -18,11 +18,12 @@ namespace Prilelix.Tests
         static int nextOrder = 10;
 
         // Adds a device group through frmAddDevice as the user does: a type of the seeded Button
-        // rows (1 RE4, 2 IR, 3 DI, 4 DC), the next free order. Returns the order.
-        internal static int Add(long buttonId)
+        // rows (1 RE4, 2 IR, 3 DI, 4 DC), the order given or the next free one. Returns the order.
+        internal static int Add(long buttonId, int order = 0)
         {
             Ui.LogInOwner();
-            int order = nextOrder++;
+            if (order == 0)
+                order = nextOrder++;
             frmAddDevice form = new frmAddDevice();
             form.Show();
             Ui.Get<MultiColumnCombo>(form, "cboGroup").Value = buttonId;

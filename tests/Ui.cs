@@ -27,6 +27,9 @@ namespace Prilelix.Tests
             FormBase.ProductKey = 1;
             FormBase.IsOwner = true;
             FormBase.IsAdmin = true;
+            FormBase.ListProductCode = new[] { "PX0001" };
+            FormBase.ListProductKey = new System.Collections.ArrayList { 1L };
+            FormBase.Camera = Prilelix.DAL.Domain.Prilelix.Camera.GetByPrimaryKey(1);
         }
 
         // How the message boxes are answered.

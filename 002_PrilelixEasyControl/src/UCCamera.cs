@@ -296,8 +296,8 @@ namespace Prilelix.EasyControl
         {
             SplashScreenManager.ShowForm(typeof(frmWaiting));   
         
-            // Channel 0 is passed as 1, and other channels pass through unchanged.
-            frmCameraFull frm = new frmCameraFull(channelSelected == 0 ? 1 : channelSelected,url, userName, pwd);
+            // The full view and the alarm count channels from 1, as the stamp does.
+            frmCameraFull frm = new frmCameraFull(channelSelected + 1, url, userName, pwd);
             frm.Show();          
 
             SplashScreenManager.CloseForm();            
@@ -316,7 +316,7 @@ namespace Prilelix.EasyControl
         {
             SplashScreenManager.ShowForm(typeof(frmWaiting));
 
-            frmAlarm frm = new frmAlarm(channelSelected == 0 ? 1 : channelSelected);
+            frmAlarm frm = new frmAlarm(channelSelected + 1);
             frm.ShowDialog(this);
 
             SplashScreenManager.CloseForm();

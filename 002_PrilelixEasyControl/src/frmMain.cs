@@ -6,8 +6,6 @@ namespace Prilelix.EasyControl
 {
     /// <summary>
     /// The main window: a tool bar that switches the panels shown below it and opens the dialogs.
-    /// Each panel is created the first time it is shown and kept; the home panel is the first
-    /// child of the panel area.
     /// </summary>
     public class frmMain : DevExpress.XtraEditors.XtraForm
     {
@@ -22,6 +20,8 @@ namespace Prilelix.EasyControl
             AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>(); });
             AddMenu("Thiết bị", delegate { ShowPanel<UCClasssicV2>(); });
             AddMenu("Ngữ cảnh", delegate { ShowPanel<UCScript>(); });
+            AddMenu("Camera", delegate { ShowPanel<UCCameraHolder>(); });
+            AddMenu("Web camera", delegate { ShowPanel<Prilelix.EasyControl.GuiControl.UCWebCamera>(); });
             AddMenu("Nhật ký", delegate { ShowPanel<UCLog>(); });
             AddMenu("Ngữ cảnh mới", delegate
             {
@@ -67,15 +67,23 @@ namespace Prilelix.EasyControl
         }
 
         /// <summary>
-        /// Shows the panel of type T, creating it on first use; the others are hidden.
+        /// Shows the panel of type T. The home panel stays, the first child of the panel area;
+        /// any other panel is made anew each time it is shown and dropped when another one is,
+        /// as the camera panels stop their players when hidden.
         /// </summary>
         private T ShowPanel<T>() where T : Control, new()
         {
-            T panel = null;
-            foreach (Control control in ctrlContent.Controls)
+            T panel = FindPanel<T>();
+            foreach (Control control in new System.Collections.ArrayList(ctrlContent.Controls))
             {
-                if (control is T)
-                    panel = (T)control;
+                if (control == panel)
+                    continue;
+                control.Visible = false;
+                if (!(control is UCHomeControlV2))
+                {
+                    ctrlContent.Controls.Remove(control);
+                    control.Dispose();
+                }
             }
             if (panel == null)
             {
@@ -83,8 +91,7 @@ namespace Prilelix.EasyControl
                 panel.Dock = DockStyle.Fill;
                 ctrlContent.Controls.Add(panel);
             }
-            foreach (Control control in ctrlContent.Controls)
-                control.Visible = control == panel;
+            panel.Visible = true;
             return panel;
         }
 
@@ -124,6 +131,7 @@ namespace Prilelix.EasyControl
             // ctrlMenu
             // 
             this.ctrlMenu.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ctrlMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.ctrlMenu.Name = "ctrlMenu";
             // 
             // frmMain

@@ -122,16 +122,18 @@ namespace Janus.Windows.EditControls
             DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
-        // The value of the selected item; setting it selects the item with that value (or with
-        // that value's text, as a value read back from text is given).
+        // The value of the selected item (an item that is no UIComboBoxItem is its own value);
+        // setting it selects the item with that value, or with that value's text, as a value read
+        // back from text is given.
         public new object SelectedValue
         {
-            get { return SelectedItem is UIComboBoxItem item ? item.Value : null; }
+            get { return ValueOf(SelectedItem); }
             set
             {
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    if (Items[i] is UIComboBoxItem item && (Equals(item.Value, value) || Equals(Convert.ToString(item.Value), Convert.ToString(value))))
+                    object item = ValueOf(Items[i]);
+                    if (Equals(item, value) || Equals(Convert.ToString(item), Convert.ToString(value)))
                     {
                         SelectedIndex = i;
                         return;
@@ -139,6 +141,11 @@ namespace Janus.Windows.EditControls
                 }
                 SelectedIndex = -1;
             }
+        }
+
+        private static object ValueOf(object item)
+        {
+            return item is UIComboBoxItem comboItem ? comboItem.Value : item;
         }
 
         public ComboStyle ComboStyle

@@ -1,6 +1,6 @@
 // The stand-ins' host: starts each listener named on the command line on 127.0.0.1 and runs until
 // it is stopped. Usage: StandIns [--sql PORT --schema FILE --seed FILE] [--device PORT]
-// [--soap PORT (with --device)]
+// [--soap PORT (with --device)] [--camera PORT]
 namespace StandIns;
 
 static class Program
@@ -16,6 +16,8 @@ static class Program
             new DeviceServerStandIn().Start(int.Parse(devicePort));
         if (options.TryGetValue("soap", out var soapPort))
             new ServicePageStandIn("127.0.0.1", int.Parse(options["device"])).Start(int.Parse(soapPort));
+        if (options.TryGetValue("camera", out var cameraPort))
+            new CameraStandIn().Start(int.Parse(cameraPort));
         Console.WriteLine("stand-ins ready");
         Thread.Sleep(Timeout.Infinite);
         return 0;

@@ -1,0 +1,111 @@
+// Stands in for AForge.Controls.VideoSourcePlayer (AForge.NET, not served by any registry): a
+// control that plays a video source. Each new frame goes to NewFrame, where its handler may draw
+// on it, and is then shown inside a border of BorderColor.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using AForge.Video;
+
+namespace AForge.Controls
+{
+    public class VideoSourcePlayer : Control
+    {
+        public delegate void NewFrameHandler(object sender, ref Bitmap image);
+
+        private IVideoSource videoSource;
+        private Bitmap currentFrame;
+        private Bitmap newFrame;
+        private Color borderColor = Color.Black;
+        private readonly object sync = new object();
+
+        public VideoSourcePlayer()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+        }
+
+        public event NewFrameHandler NewFrame;
+
+        public Color BorderColor
+        {
+            get { return borderColor; }
+            set
+            {
+                borderColor = value;
+                Invalidate();
+            }
+        }
+
+        public IVideoSource VideoSource
+        {
+            get { return videoSource; }
+            set
+            {
+                if (videoSource != null)
+                    videoSource.NewFrame -= videoSource_NewFrame;
+                videoSource = value;
+                if (videoSource != null)
+                    videoSource.NewFrame += videoSource_NewFrame;
+            }
+        }
+
+        public bool IsRunning
+        {
+            get { return videoSource != null && videoSource.IsRunning; }
+        }
+
+        public void Start()
+        {
+            if (videoSource != null)
+                videoSource.Start();
+        }
+
+        public void SignalToStop()
+        {
+            if (videoSource != null)
+                videoSource.SignalToStop();
+        }
+
+        public void Stop()
+        {
+            if (videoSource != null)
+                videoSource.Stop();
+        }
+
+        // While NewFrame runs, the frame being handled, which is shown next; else the frame shown.
+        public Bitmap GetCurrentVideoFrame()
+        {
+            lock (sync)
+                return newFrame ?? currentFrame;
+        }
+
+        private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
+        {
+            Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
+            newFrame = frame;
+            NewFrame?.Invoke(this, ref frame);
+            lock (sync)
+            {
+                if (currentFrame != null)
+                    currentFrame.Dispose();
+                currentFrame = frame;
+                newFrame = null;
+            }
+            if (IsHandleCreated)
+                BeginInvoke((MethodInvoker)Invalidate);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle inside = new Rectangle(1, 1, ClientSize.Width - 2, ClientSize.Height - 2);
+            lock (sync)
+            {
+                if (currentFrame != null)
+                    e.Graphics.DrawImage(currentFrame, inside);
+                else
+                    e.Graphics.Clear(BackColor);
+            }
+            using (Pen pen = new Pen(borderColor))
+                e.Graphics.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+        }
+    }
+}

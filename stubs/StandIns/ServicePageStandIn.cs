@@ -29,7 +29,10 @@ sealed class ServicePageStandIn
         new Thread(() =>
         {
             while (true)
-                Answer(listener.GetContext());
+            {
+                HttpListenerContext context = listener.GetContext();
+                new Thread(() => Answer(context)) { IsBackground = true }.Start();
+            }
         }) { IsBackground = true }.Start();
         Console.WriteLine("ServicePage stand-in on 127.0.0.1:" + port);
     }
@@ -54,6 +57,7 @@ sealed class ServicePageStandIn
         byte[] data = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
             + reply + "</soap:Body></soap:Envelope>");
         context.Response.ContentType = "text/xml; charset=utf-8";
+        context.Response.KeepAlive = false;
         context.Response.OutputStream.Write(data);
         context.Response.Close();
     }

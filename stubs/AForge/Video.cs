@@ -1,10 +1,10 @@
 // Stands in for AForge.Video (AForge.NET, not served by any registry): video sources that read a
 // camera over HTTP, a multipart MJPEG stream or one JPEG picture after another, and raise each
-// frame as a Bitmap.
+// frame as a Bitmap. The HTTP requests go over a plain socket, one connection each.
 using System;
 using System.Drawing;
 using System.IO;
-using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -82,12 +82,41 @@ namespace AForge.Video
             get { return stopping; }
         }
 
-        protected WebResponse Request()
+        // Asks for the source with an HTTP/1.0 GET (the login as basic authorization) and reads
+        // the body of the answer; the connection closes after.
+        protected void Read(Action<Stream> read)
         {
-            WebRequest request = WebRequest.Create(Source);
-            if (!string.IsNullOrEmpty(Login))
-                request.Credentials = new NetworkCredential(Login, Password);
-            return request.GetResponse();
+            Uri uri = new Uri(Source);
+            using (TcpClient client = new TcpClient(uri.Host, uri.Port))
+            {
+                NetworkStream stream = client.GetStream();
+                string request = "GET " + uri.PathAndQuery + " HTTP/1.0\r\nHost: " + uri.Authority + "\r\n";
+                if (!string.IsNullOrEmpty(Login))
+                    request += "Authorization: Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(Login + ":" + Password)) + "\r\n";
+                byte[] bytes = Encoding.ASCII.GetBytes(request + "\r\n");
+                stream.Write(bytes, 0, bytes.Length);
+                string status = ReadLine(stream);
+                if (!status.Contains(" 200 "))
+                    throw new IOException("The camera answered " + status);
+                while (ReadLine(stream) != string.Empty)
+                {
+                }
+                read(stream);
+            }
+        }
+
+        protected static string ReadLine(Stream stream)
+        {
+            StringBuilder line = new StringBuilder();
+            int b;
+            while ((b = stream.ReadByte()) != '\n')
+            {
+                if (b < 0)
+                    throw new IOException("The stream ended");
+                if (b != '\r')
+                    line.Append((char)b);
+            }
+            return line.ToString();
         }
 
         protected void OnFrame(byte[] jpeg)
@@ -107,7 +136,7 @@ namespace AForge.Video
                 {
                     ReadFrames();
                 }
-                catch (WebException)
+                catch (SocketException)
                 {
                     Thread.Sleep(500);
                 }
@@ -140,8 +169,7 @@ namespace AForge.Video
     {
         protected override void ReadFrames()
         {
-            using (WebResponse response = Request())
-            using (Stream stream = response.GetResponseStream())
+            Read(stream =>
             {
                 while (!Stopping)
                 {
@@ -154,21 +182,7 @@ namespace AForge.Video
                     }
                     OnFrame(ReadAll(stream, length));
                 }
-            }
-        }
-
-        private static string ReadLine(Stream stream)
-        {
-            StringBuilder line = new StringBuilder();
-            int b;
-            while ((b = stream.ReadByte()) != '\n')
-            {
-                if (b < 0)
-                    throw new IOException("The stream ended");
-                if (b != '\r')
-                    line.Append((char)b);
-            }
-            return line.ToString();
+            });
         }
     }
 
@@ -177,13 +191,9 @@ namespace AForge.Video
     {
         protected override void ReadFrames()
         {
-            using (WebResponse response = Request())
-            using (Stream stream = response.GetResponseStream())
-            {
-                MemoryStream jpeg = new MemoryStream();
-                stream.CopyTo(jpeg);
-                OnFrame(jpeg.ToArray());
-            }
+            MemoryStream jpeg = new MemoryStream();
+            Read(stream => stream.CopyTo(jpeg));
+            OnFrame(jpeg.ToArray());
             Thread.Sleep(40);
         }
     }

@@ -34,16 +34,13 @@ namespace Prilelix.Tests
                 frame = player.GetCurrentVideoFrame();
             }
             Assert.NotNull(frame);
-            lock (camera)
-            {
-                Color background = frame.GetPixel(160, 40);
-                Assert.True(background.G > background.B + 30, "channel 1 is drawn green by the camera");
-                bool stamped = false;
-                for (int x = 5; x < 90; x++)
-                    for (int y = 5; y < 25; y++)
-                        stamped |= frame.GetPixel(x, y).R > 200 && frame.GetPixel(x, y).G < 80;
-                Assert.True(stamped, "the stamp is drawn in red");
-            }
+            Color background = frame.GetPixel(160, 40);
+            Assert.True(background.G > background.B + 30, "channel 1 is drawn green by the camera");
+            bool stamped = false;
+            for (int x = 5; x < 90; x++)
+                for (int y = 5; y < 25; y++)
+                    stamped |= frame.GetPixel(x, y).R > 200 && frame.GetPixel(x, y).G < 80;
+            Assert.True(stamped, "the stamp is drawn in red");
             camera.CloseCurrentVideoSource();
             host.Close();
         }

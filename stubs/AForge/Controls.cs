@@ -1,6 +1,7 @@
 // Stands in for AForge.Controls.VideoSourcePlayer (AForge.NET, not served by any registry): a
 // control that plays a video source. Each new frame goes to NewFrame, where its handler may draw
-// on it, and is then shown inside a border of BorderColor.
+// on it, and is then shown inside a border of BorderColor. Frames are handled and drawn on the
+// control's own thread, as drawing from two threads at once is not safe under Mono.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,7 +17,6 @@ namespace AForge.Controls
         private Bitmap currentFrame;
         private Bitmap newFrame;
         private Color borderColor = Color.Black;
-        private readonly object sync = new object();
 
         public VideoSourcePlayer()
         {
@@ -74,36 +74,40 @@ namespace AForge.Controls
         // While NewFrame runs, the frame being handled, which is shown next; else the frame shown.
         public Bitmap GetCurrentVideoFrame()
         {
-            lock (sync)
-                return newFrame ?? currentFrame;
+            return newFrame ?? currentFrame;
         }
 
         private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
             Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
+            try
+            {
+                BeginInvoke((MethodInvoker)delegate { ShowFrame(frame); });
+            }
+            catch (InvalidOperationException)
+            {
+                frame.Dispose();
+            }
+        }
+
+        private void ShowFrame(Bitmap frame)
+        {
             newFrame = frame;
             NewFrame?.Invoke(this, ref frame);
-            lock (sync)
-            {
-                if (currentFrame != null)
-                    currentFrame.Dispose();
-                currentFrame = frame;
-                newFrame = null;
-            }
-            if (IsHandleCreated)
-                BeginInvoke((MethodInvoker)Invalidate);
+            if (currentFrame != null)
+                currentFrame.Dispose();
+            currentFrame = frame;
+            newFrame = null;
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             Rectangle inside = new Rectangle(1, 1, ClientSize.Width - 2, ClientSize.Height - 2);
-            lock (sync)
-            {
-                if (currentFrame != null)
-                    e.Graphics.DrawImage(currentFrame, inside);
-                else
-                    e.Graphics.Clear(BackColor);
-            }
+            if (currentFrame != null)
+                e.Graphics.DrawImage(currentFrame, inside);
+            else
+                e.Graphics.Clear(BackColor);
             using (Pen pen = new Pen(borderColor))
                 e.Graphics.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }

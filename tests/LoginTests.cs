@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Prilelix.EasyControl;

@@ -12,17 +12,7 @@ sealed class CameraStandIn
 {
     public void Start(int port)
     {
-        var listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext context = listener.GetContext();
-                new Thread(() => Answer(context)) { IsBackground = true }.Start();
-            }
-        }) { IsBackground = true }.Start();
+        Program.ServeHttp(port, Answer);
         Console.WriteLine("camera stand-in on 127.0.0.1:" + port);
     }
 

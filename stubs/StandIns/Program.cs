@@ -22,4 +22,20 @@ static class Program
         Thread.Sleep(Timeout.Infinite);
         return 0;
     }
+
+    // An HTTP listener on 127.0.0.1 that answers each request on a thread of its own.
+    public static void ServeHttp(int port, Action<System.Net.HttpListenerContext> answer)
+    {
+        var listener = new System.Net.HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                System.Net.HttpListenerContext context = listener.GetContext();
+                new Thread(() => answer(context)) { IsBackground = true }.Start();
+            }
+        }) { IsBackground = true }.Start();
+    }
 }

@@ -30,7 +30,7 @@ sealed class SqlServerStandIn
         string schema = File.ReadAllText(schemaFile);
         schema = Regex.Replace(schema, @"BIGINT IDENTITY\(1,1\) NOT NULL PRIMARY KEY", "INTEGER PRIMARY KEY AUTOINCREMENT");
         schema = Regex.Replace(schema, @"\b(N?VARCHAR\(\d+\)|NTEXT)", "$1 COLLATE NOCASE");
-        using (var session = new Session(this, 0))
+        using (var session = new Session(this))
         {
             session.ExecuteRaw("PRAGMA journal_mode=WAL");
             session.ExecuteRaw(schema);
@@ -73,7 +73,7 @@ sealed class SqlServerStandIn
     void Serve(TcpClient client, int spid)
     {
         using (client)
-        using (var session = new Session(this, spid))
+        using (var session = new Session(this))
         {
             NetworkStream stream = client.GetStream();
             try
@@ -402,7 +402,7 @@ sealed class SqlServerStandIn
         readonly SqliteConnection db;
         bool inTransaction, writing;
 
-        public Session(SqlServerStandIn server, int spid)
+        public Session(SqlServerStandIn server)
         {
             db = server.OpenDatabase();
         }

@@ -17,15 +17,9 @@ namespace Prilelix.Tests
     {
         static readonly ProviderConstants PC = ProviderConstants.Default;
 
-        [Fact]
-        public void CameraPlaysItsChannelWithItsStamp()
+        // The first frame the player shows, with the stamp checked; channel 1 of the camera is green.
+        static void AssertPlaysGreenWithRedStamp(VideoSourcePlayer player)
         {
-            Ui.LogInOwner();
-            Form host = new Form { Size = new Size(320, 260) };
-            UCCamera camera = new UCCamera(1) { Dock = DockStyle.Fill };
-            host.Controls.Add(camera);
-            host.Show();
-            VideoSourcePlayer player = Ui.Get<VideoSourcePlayer>(camera, "ctrlPlayer");
             Bitmap frame = null;
             for (int i = 0; i < 100 && frame == null; i++)
             {
@@ -41,8 +35,38 @@ namespace Prilelix.Tests
                 for (int y = 5; y < 25; y++)
                     stamped |= frame.GetPixel(x, y).R > 200 && frame.GetPixel(x, y).G < 80;
             Assert.True(stamped, "the stamp is drawn in red");
+        }
+
+        [Fact]
+        public void CameraPlaysItsChannelWithItsStampAndAJpegCameraInItsFullView()
+        {
+            Ui.LogInOwner();
+            Form host = new Form { Size = new Size(320, 260) };
+            UCCamera camera = new UCCamera(1) { Dock = DockStyle.Fill };
+            host.Controls.Add(camera);
+            host.Show();
+            AssertPlaysGreenWithRedStamp(Ui.Get<VideoSourcePlayer>(camera, "ctrlPlayer"));
             camera.CloseCurrentVideoSource();
             host.Close();
+
+            Camera saved = Camera.GetByPrimaryKey(1);
+            saved.Url = "http://127.0.0.1:18091/jpeg";
+            saved.VideoStream = "jpeg";
+            saved.Save();
+            try
+            {
+                Ui.LogInOwner();
+                Ui.Click(new UCCamera(1), "ctrlPlayer_DoubleClick");
+                frmCameraFull full = Application.OpenForms.OfType<frmCameraFull>().Single();
+                AssertPlaysGreenWithRedStamp(Ui.Get<VideoSourcePlayer>(full, "ctrlPlayer"));
+                full.Close();
+            }
+            finally
+            {
+                saved.Url = "http://127.0.0.1:18091/mjpeg";
+                saved.VideoStream = "mjpeg";
+                saved.Save();
+            }
         }
 
         static Bitmap Picture(bool square)

@@ -1,7 +1,9 @@
+using System;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using Janus.Windows.EditControls;
+using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.Domain.Prilelix;
@@ -77,23 +79,36 @@ namespace Prilelix.Tests
             }
         }
 
+        // Clicks the relay button and waits for the device server's answer and for the states
+        // that the answer shows anew.
+        static string Click(CClientSocket client, Control button)
+        {
+            string answer = Ui.Answer(client, () => Ui.Click(button, "ctrlPanel_Click"));
+            Application.DoEvents();
+            return answer;
+        }
+
         [Fact]
-        public void RelayButtonSendsItsCommandWithItsState()
+        public void RelayButtonSwitchesOnAndOffThroughTheDeviceServer()
         {
             int order = Add(1);
-            FilterCollection fc = new FilterCollection();
-            fc.Filters.Add(new FilterColumn(PC.Status.Button, FilterOperator.Equal, "RE4" + order + "2"));
-            Status second = (Status)Status.GetList(fc, null)[0];
-            second.Active = true;
-            second.Save();
-
             frmRE4Detail detail = Detail<frmRE4Detail>(1, order);
-            Control[] buttons = Buttons(detail);
-            Assert.Equal(new[] { 0, 1, 0, 0 }, buttons.Select(b => b.TabIndex).ToArray());
+            Control second = Buttons(detail)[1];
             CClientSocket client = Ui.Get<CClientSocket>(detail, "_client");
-            Assert.Equal("1|PX0001|RE4-1|" + order + "-1|RE4" + order + "1", Ui.Answer(client, () => Ui.Click(buttons[0], "ctrlPanel_Click")));
-            Assert.Equal("1|PX0001|RE4-2|" + order + "-0|RE4" + order + "2", Ui.Answer(client, () => Ui.Click(buttons[1], "ctrlPanel_Click")));
+            Assert.Equal("1|PX0001|RE4-2|" + order + "-1|RE4" + order + "2", Click(client, second));
+            Assert.Equal(new[] { 0, 1, 0, 0 }, Buttons(detail).Select(b => b.TabIndex).ToArray());
+            Assert.Equal("1|PX0001|RE4-2|" + order + "-0|RE4" + order + "2", Click(client, second));
             detail.Close();
+
+            Form host = new Form();
+            UCHomeControlV2 home = new UCHomeControlV2();
+            host.Controls.Add(home);
+            host.Show();
+            Control light = Buttons(home).Single(b => b.Tag.Equals(second.Tag));
+            client = Ui.Get<CClientSocket>(home, "_client");
+            Assert.Equal("1|PX0001|RE4-2|" + order + "-1|RE4" + order + "2", Click(client, light));
+            Assert.Equal("1|PX0001|RE4-2|" + order + "-0|RE4" + order + "2", Click(client, light));
+            host.Close();
         }
 
         [Fact]
@@ -134,16 +149,29 @@ namespace Prilelix.Tests
         }
 
         [Fact]
-        public void HomePanelShowsEveryDevice()
+        public void HomePanelShowsTheDevicesAndTheirNewNamesFromTheMainWindow()
         {
-            Add(1);
-            Add(4);
-            UCHomeControlV2 home = new UCHomeControlV2();
-            Control[] buttons = Buttons(home);
-            Assert.Equal(DeviceButtons.GetDevices(null, null).Count, buttons.Length);
-            Assert.Contains(buttons, b => b is UCREButton);
-            Assert.Contains(buttons, b => b is UCDCButton);
-            home.Dispose();
+            Ui.LogInOwner();
+            frmMain main = new frmMain();
+            main.Show();
+            UCHomeControlV2 home = (UCHomeControlV2)main.Controls[0].Controls[0];
+            Func<string[]> names = () => Buttons(home).Select(b => Ui.Get<string>(b, "_description")).ToArray();
+            Assert.Contains("Đèn phòng khách", names());
+            Assert.Contains("Đèn hành lang", names());
+
+            ToolStripItem setup = Ui.Get<ToolStrip>(main, "ctrlMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == "Tên thiết bị");
+            Ui.Run(setup.PerformClick, ("frmSetupLight", form =>
+            {
+                ScreenTests.DoubleClick(form, Ui.Get<GridEX>(form, "dtgrid"), 1, "Đèn hành lang");
+                Ui.Get<TextBox>(form, "txtDescription").Text = "Den cong";
+                ScreenTests.Save(form);
+            }));
+            Assert.Contains("Den Cong", names());
+            Assert.DoesNotContain("Đèn hành lang", names());
+            ButtonProduct device = ButtonProduct.GetByPrimaryKey(2);
+            device.Name = "Đèn hành lang";
+            device.Save();
+            main.Hide();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Globalization;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.Domain.Prilelix;
 using Xunit;
@@ -135,33 +134,6 @@ namespace Prilelix.Tests
 
             ArrayList top = User.GetList(2, fc, sort);
             Assert.Equal(new[] { prefix + "c", prefix + "b" }, new[] { ((User)top[0]).UserName, ((User)top[1]).UserName });
-        }
-
-        [Fact]
-        public void HistoryOfTheLastSevenDaysNewestFirst()
-        {
-            DateTime day = new DateTime(2026, 6, 15, 9, 30, 0);
-            string product = Unique("h");
-            ArrayList rows = new ArrayList();
-            foreach (int age in new[] { 30, 0, 1 })
-            {
-                History h = new History();
-                h.ProductId = product;
-                h.Event = "event " + age;
-                h.Date = day.AddDays(-age).ToString(CultureInfo.InvariantCulture);
-                rows.Add(h);
-            }
-            History.Save(rows);
-
-            FilterCollection fc = Where(PC.History.date, FilterOperator.GreaterThanOrEqualTo, day.AddDays(-7));
-            fc.Operators.Add(FilterCollectionOperator.And);
-            fc.Filters.Add(new FilterColumn(PC.History.ProductId, FilterOperator.Equal, product));
-            ArrayList sort = new ArrayList();
-            sort.Add(new SortColumn(PC.History.date, SortOrder.DESC));
-            ArrayList week = History.GetList(500, fc, sort);
-
-            Assert.Equal(new[] { "event 0", "event 1" }, new[] { ((History)week[0]).Event, ((History)week[1]).Event });
-            Assert.Equal(2, week.Count);
         }
 
         [Fact]

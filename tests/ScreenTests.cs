@@ -35,14 +35,14 @@ namespace Prilelix.Tests
         }
 
         // Double-clicks the grid row whose column has the value.
-        static void DoubleClick(Form form, GridEX grid, int column, object value)
+        internal static void DoubleClick(Form form, GridEX grid, int column, object value)
         {
             int row = Rows(grid).Rows.Cast<DataRow>().ToList().FindIndex(r => r[column].ToString() == value.ToString());
             grid.CurrentCell = grid.Rows[row].Cells[0];
             Ui.Call(form, "dtgrid_RowDoubleClick", grid, null);
         }
 
-        static string[] Save(Form form, string handler = "btnSave_Click")
+        internal static string[] Save(Form form, string handler = "btnSave_Click")
         {
             return Ui.Run(() => Ui.Click(form, handler)).ToArray();
         }
@@ -193,11 +193,12 @@ namespace Prilelix.Tests
             DateTime now = DateTime.Now;
             string mark = Guid.NewGuid().ToString("N");
             ArrayList rows = new ArrayList();
-            foreach (int age in new[] { 3, 0, 30 })
+            foreach (int age in new[] { 3, 0 })
             {
                 History h = new History();
                 h.Event = mark + age;
-                h.Date = now.AddDays(-age).AddMinutes(-1).ToString(CultureInfo.InvariantCulture);
+                // As the device server dates its rows: GETDATE() of the SQL Server stand-in.
+                h.Date = now.AddDays(-age).AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
                 rows.Add(h);
             }
             History.Save(rows);

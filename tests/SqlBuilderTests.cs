@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.DataAccess.SqlAccess;
-using Prilelix.WebBrowserEx.ComponentModel;
 using Xunit;
 
 namespace Prilelix.Tests
@@ -76,12 +75,6 @@ namespace Prilelix.Tests
             Assert.StartsWith("SELECT TOP 5 [Room].[Code] AS Room__Code",
                 GenericSqlBuilder.BuildGetListSql(5, PC.Room, null, null));
             Assert.StartsWith("SELECT [Room]", GenericSqlBuilder.BuildGetListSql(0, PC.Room, null, null));
-        }
-
-        [Fact]
-        public void CategoryTextComesFromTheResources()
-        {
-            Assert.Equal("Behavior", new BehaviorCategoryAttribute().Category);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Prilelix.EasyControl
     /// <summary>
     /// The home panel: every device of the product as its button, with its icon and, for the
     /// lights, whether it is on. The relay buttons send through the panel's connection to the
-    /// device server.
+    /// device server, and each answer of the server shows the lights' states anew.
     /// </summary>
     public class UCHomeControlV2 : UserControl
     {
@@ -19,8 +19,14 @@ namespace Prilelix.EasyControl
         {
             InitializeComponent();
             _client = new CClientSocket(FormBase.Host, FormBase.Port);
+            _client.OnRead += new CClientSocket.ConnectionDelegate(client_OnRead);
             _client.Connect();
             LoadControl();
+        }
+
+        private void client_OnRead(System.Net.Sockets.Socket soc)
+        {
+            BeginInvoke(new MethodInvoker(SetButtonStatus));
         }
 
         public void LoadControl()

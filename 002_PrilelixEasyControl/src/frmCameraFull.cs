@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Prilelix.EasyControl.ClassControl;
 
 namespace Prilelix.EasyControl
 {
@@ -17,11 +18,24 @@ namespace Prilelix.EasyControl
             InitializeComponent();
             _channel = channel;
             Text = "Camera " + channel;
-            AForge.Video.MJPEGStream source = new AForge.Video.MJPEGStream();
-            source.Source = url + "?ch=" + (channel - 1);
-            source.Login = user;
-            source.Password = password;
-            ctrlPlayer.VideoSource = source;
+            // The camera's stream as the camera panel plays it: "MJPEG" (any case) as an MJPEG
+            // stream, any other as JPEG pictures.
+            if (FormBase.Camera.VideoStream.ToUpper() == "MJPEG")
+            {
+                AForge.Video.MJPEGStream source = new AForge.Video.MJPEGStream();
+                source.Source = url + "?ch=" + (channel - 1);
+                source.Login = user;
+                source.Password = password;
+                ctrlPlayer.VideoSource = source;
+            }
+            else
+            {
+                AForge.Video.JPEGStream source = new AForge.Video.JPEGStream();
+                source.Source = url + "?ch=" + (channel - 1);
+                source.Login = user;
+                source.Password = password;
+                ctrlPlayer.VideoSource = source;
+            }
             ctrlPlayer.Start();
         }
 

@@ -36,8 +36,18 @@ namespace Prilelix.EasyControl
                 frm.passData = DeviceAdded;
                 frm.ShowDialog(this);
             });
-            AddMenu("Tên thiết bị", delegate { new frmSetupLight().ShowDialog(this); });
-            AddMenu("Phòng", delegate { new frmRoomLight().ShowDialog(this); });
+            AddMenu("Tên thiết bị", delegate
+            {
+                frmSetupLight frm = new frmSetupLight();
+                frm.passData = delegate { DeviceAdded(true); };
+                frm.ShowDialog(this);
+            });
+            AddMenu("Phòng", delegate
+            {
+                frmRoomLight frm = new frmRoomLight();
+                frm.passData = delegate { DeviceAdded(true); };
+                frm.ShowDialog(this);
+            });
             AddMenu("Báo động", delegate { new frmAlarm().ShowDialog(this); });
         }
 
@@ -55,7 +65,7 @@ namespace Prilelix.EasyControl
         }
 
         /// <summary>
-        /// A new device shows on the home and group panels.
+        /// A new, renamed or placed device shows on the home and group panels.
         /// </summary>
         private void DeviceAdded(bool isOK)
         {

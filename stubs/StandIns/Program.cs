@@ -1,6 +1,6 @@
 // The stand-ins' host: starts each listener named on the command line on 127.0.0.1 and runs until
-// it is stopped. Usage: StandIns [--sql PORT --schema FILE --seed FILE] [--device PORT]
-// [--soap PORT (with --device)] [--camera PORT]
+// it is stopped. Usage: StandIns [--sql PORT --schema FILE --seed FILE]
+// [--device PORT (with --sql)] [--soap PORT (with --device)] [--camera PORT]
 namespace StandIns;
 
 static class Program
@@ -10,10 +10,14 @@ static class Program
         var options = new Dictionary<string, string>();
         for (int i = 0; i + 1 < args.Length; i += 2)
             options[args[i].TrimStart('-')] = args[i + 1];
+        SqlServerStandIn sql = null;
         if (options.TryGetValue("sql", out var sqlPort))
-            new SqlServerStandIn(options["schema"], options["seed"]).Start(int.Parse(sqlPort));
+        {
+            sql = new SqlServerStandIn(options["schema"], options["seed"]);
+            sql.Start(int.Parse(sqlPort));
+        }
         if (options.TryGetValue("device", out var devicePort))
-            new DeviceServerStandIn().Start(int.Parse(devicePort));
+            new DeviceServerStandIn(sql).Start(int.Parse(devicePort));
         if (options.TryGetValue("soap", out var soapPort))
             new ServicePageStandIn("127.0.0.1", int.Parse(options["device"])).Start(int.Parse(soapPort));
         if (options.TryGetValue("camera", out var cameraPort))

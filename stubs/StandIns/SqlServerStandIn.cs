@@ -65,6 +65,18 @@ sealed class SqlServerStandIn
         return db;
     }
 
+    // Runs one statement with its parameters on a connection of its own, as another client of
+    // the database does.
+    public void Execute(string sql, params (string Name, object Value)[] parameters)
+    {
+        using SqliteConnection db = OpenDatabase();
+        using SqliteCommand command = db.CreateCommand();
+        command.CommandText = sql;
+        foreach (var (name, value) in parameters)
+            command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+        command.ExecuteNonQuery();
+    }
+
     // ---- TDS ----------------------------------------------------------------------------------
 
     const byte PacketReply = 0x04;

@@ -66,14 +66,21 @@ namespace Prilelix.EasyControl.GuiControl
     }
 
     /// <summary>
-    /// The relay groups (RE4, RE3, RE2): the buttons also show whether each light is on.
+    /// The relay groups (RE4, RE3, RE2): the buttons also show whether each light is on, anew at
+    /// each answer of the device server.
     /// </summary>
     public class frmRE4Detail : frmDeviceDetail
     {
         public frmRE4Detail(string groupTypeId, string groupMCE, string name, string text)
             : base(groupTypeId, groupMCE, name, text)
         {
+            _client.OnRead += new CClientSocket.ConnectionDelegate(client_OnRead);
             SetStatus();
+        }
+
+        private void client_OnRead(System.Net.Sockets.Socket soc)
+        {
+            BeginInvoke(new MethodInvoker(SetStatus));
         }
 
         public void SetStatus()

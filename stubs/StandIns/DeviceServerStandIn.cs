@@ -65,7 +65,7 @@ sealed class DeviceServerStandIn
         string product = fields.Length > 1 ? fields[1] : null;
         database.Execute("INSERT INTO [History] ([date], [events], [ProductId]) VALUES (GETDATE(), $event, $product)",
             ("$event", command), ("$product", product));
-        if (fields.Length == 5 && fields[2].StartsWith("RE") && fields[3].Contains('-'))
+        if (fields.Length == 5 && fields[2].StartsWith("RE"))
             database.Execute("UPDATE [Status] SET [Actived] = $state WHERE [ProductId] = $product AND [Button] = $button",
                 ("$state", fields[3].Substring(fields[3].IndexOf('-') + 1)), ("$product", product), ("$button", fields[4]));
     }

@@ -171,7 +171,7 @@ namespace Prilelix.Tests
             ButtonProduct device = ButtonProduct.GetByPrimaryKey(2);
             device.Name = "Đèn hành lang";
             device.Save();
-            main.Hide();
+            main.Dispose();
         }
     }
 }

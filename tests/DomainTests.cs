@@ -144,5 +144,50 @@ namespace Prilelix.Tests
             Assert.ThrowsAny<Exception>(() => ghost.Save());
             Assert.Null(User.GetByPrimaryKey(long.MaxValue - 1));
         }
+    
+
+        [Fact]
+        public void NewAndChangedRowsKeepEveryColumnAndReadTheirId()
+        {
+            Account account = new Account();
+            account.Name = Unique("acc");
+            account.IsAdmin = true;
+            account.Role = "r1";
+            account.RoleDes = "role";
+            account.Save();
+            Account readAccount = Account.GetByPrimaryKey(account.PrimaryKey);
+            Assert.True(readAccount.IsAdmin);
+            Assert.Equal("r1", readAccount.Role);
+            Assert.Equal("role", readAccount.RoleDes);
+
+            string resource = Guid.NewGuid().ToString();
+            ButtonProduct device = new ButtonProduct();
+            device.Name = Unique("res");
+            device.ProductId = 2;
+            device.Resource = resource;
+            device.Save();
+            ButtonProduct stored = new ButtonProduct(device.PrimaryKey);
+            stored.Name = device.Name;
+            stored.ProductId = 2;
+            stored.GroupMCEId = 4;
+            stored.Save();
+            ButtonProduct read = ButtonProduct.GetByPrimaryKey(device.PrimaryKey);
+            Assert.Equal(resource, read.Resource);
+            Assert.Equal(4, read.GroupMCEId);
+
+            History history = new History();
+            history.Event = "e";
+            history.Ip = "a";
+            history.ProductId = "P1";
+            history.Save();
+            history.Ip = "b";
+            history.ProductId = "P2";
+            history.Save();
+            History readHistory = History.GetByPrimaryKey(history.PrimaryKey);
+            Assert.Equal(new[] { "b", "P2" }, new[] { readHistory.Ip, readHistory.ProductId });
+            Assert.Equal(history.PrimaryKey, readHistory.Id);
+
+            Script.Delete(" x, ");
+        }
     }
 }

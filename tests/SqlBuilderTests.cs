@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using Prilelix.DAL.DataAccess.Common;
 using Prilelix.DAL.DataAccess.SqlAccess;
+using Prilelix.DAL.Domain.Prilelix;
+using Prilelix.DAL.Framework.Text;
 using Xunit;
 
 namespace Prilelix.Tests
@@ -75,6 +77,49 @@ namespace Prilelix.Tests
             Assert.StartsWith("SELECT TOP 5 [Room].[Code] AS Room__Code",
                 GenericSqlBuilder.BuildGetListSql(5, PC.Room, null, null));
             Assert.StartsWith("SELECT [Room]", GenericSqlBuilder.BuildGetListSql(0, PC.Room, null, null));
+        }
+    
+
+        [Fact]
+        public void FiltersAndColumnsCompareWithNullAndHashAlike()
+        {
+            FilterColumn isNull = new FilterColumn(PC.User.UserName, FilterOperator.Is, null);
+            Assert.False(PC.User.UserName.Equals(null));
+            Assert.False(isNull.Equals(null));
+            Assert.True(isNull.Equals(new FilterColumn(PC.User.UserName, FilterOperator.Is, null)));
+
+            FilterCollection one = Filters(isNull), same = Filters(new FilterColumn(PC.User.UserName, FilterOperator.Is, null));
+            Assert.False(one.Equals(isNull));
+            Assert.True(one.Equals(same));
+            Assert.Equal(one.GetHashCode(), same.GetHashCode());
+
+            FilterCollection two = Filters(isNull, FilterCollectionOperator.And, new FilterColumn(PC.User.Id, FilterOperator.Equal, 1));
+            two.Remove(new FilterColumn(PC.Room.Code, FilterOperator.Equal, "absent"));
+            Assert.Equal(2, two.Filters.Count);
+        }
+
+        [Fact]
+        public void IsNotNotInCountsAndSortedTopKeepTheirMeaning()
+        {
+            Assert.Equal("[User].[Id] IS NOT  NULL ",
+                GenericSqlBuilder.BuildFilterCollectionSql(Filters(new FilterColumn(PC.User.Id, FilterOperator.IsNot, null))));
+            Assert.EndsWith("WHERE [Room].[Id] NOT IN (1, 2)",
+                GenericSqlBuilder.BuildCountSql(PC.Room, Filters(new FilterColumn(PC.Room.Id, FilterOperator.NotIn, "(1, 2)"))));
+            Assert.EndsWith("[UserName] IS  NULL ", GenericSqlBuilder.BuildCountSql(PC.User.UserName, DBNull.Value));
+            Assert.EndsWith("[ProductId] =  N'5' ", GenericSqlBuilder.BuildCountSql(PC.History.ProductId, null, new User(5)));
+
+            ArrayList sort = new ArrayList();
+            sort.Add(new SortColumn(PC.Room.Name, SortOrder.Asc));
+            string sql = GenericSqlBuilder.BuildSearchSqlWithTop(PC.Room, sort, 3);
+            Assert.StartsWith("SELECT TOP 3 * FROM (SELECT [Room]", sql);
+        }
+
+        [Fact]
+        public void GeneratedStringCountAllowsRepeatsAndScriptEscapesKeepBackslashes()
+        {
+            Assert.Equal(1000, StringGenerator.CountText("a###", '#', (int)ConvertType.Numeric, 0));
+            Assert.Throws<OverflowException>(() => StringGenerator.CountText(new string('#', 11), '#', (int)ConvertType.AlphaNumeric, (int)TextStyle.TextRandom));
+            Assert.Equal("a\\\\\\\"b", StringManipulation.FormatEscapes("a\\\"b"));
         }
     }
 }

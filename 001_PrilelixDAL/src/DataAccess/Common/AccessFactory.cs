@@ -212,7 +212,9 @@ namespace Prilelix.DAL.DataAccess.Common
                         Abort();
                         dirty = true;
                     }
-                    connection.Dispose();
+                    // Abort has already disposed of the connection and released it.
+                    if (connection != null)
+                        connection.Dispose();
                 }
 
             }

@@ -18,9 +18,9 @@ namespace Prilelix.DAL.DataAccess.Common
 
         public override bool Equals(object obj)
         {
-            FilterCollection fc = (FilterCollection)obj;
+            FilterCollection fc = obj as FilterCollection;
 
-            if (Filters.Count != fc.Filters.Count)
+            if (fc == null || Filters.Count != fc.Filters.Count)
                 return false;
 
             if (Operators.Count != fc.Operators.Count)
@@ -43,7 +43,10 @@ namespace Prilelix.DAL.DataAccess.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = Operators.Count;
+            foreach (IFilter filter in Filters)
+                hash ^= filter.GetHashCode();
+            return hash;
         }
 
         private List<IFilter> filters = new List<IFilter>();
@@ -63,7 +66,7 @@ namespace Prilelix.DAL.DataAccess.Common
 
                 if (index == 0)
                     operators.RemoveAt(index);
-                else
+                else if (index > 0)
                     operators.RemoveAt(index - 1);
             }
 

@@ -45,15 +45,15 @@ namespace Prilelix.DAL.DataAccess.Common
 
         public override bool Equals(object obj)
         {
-            if(!obj.GetType().Equals(this.GetType()))
+            if(obj == null || !obj.GetType().Equals(this.GetType()))
                 return false;
 
             bool result = true;
             FilterColumn fc = (FilterColumn)(obj);
 
-            result = result && fc.filterColumn.Equals(this.filterColumn);
+            result = result && object.Equals(fc.filterColumn, this.filterColumn);
             result = result && fc.FilterOperator == this.FilterOperator;
-            result = result && fc.FilterValue.Equals(this.FilterValue);
+            result = result && object.Equals(fc.FilterValue, this.FilterValue);
 
             return result;
         }
@@ -61,9 +61,9 @@ namespace Prilelix.DAL.DataAccess.Common
         public override int GetHashCode()
         {
             return
-                this.filterColumn.GetHashCode() |
+                (this.filterColumn == null ? 0 : this.filterColumn.GetHashCode()) |
                 this.filterOperator.GetHashCode() |
-                this.filterValue.GetHashCode();
+                (this.filterValue == null ? 0 : this.filterValue.GetHashCode());
         }
         #endregion
     }

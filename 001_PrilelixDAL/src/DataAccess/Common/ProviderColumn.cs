@@ -203,7 +203,7 @@ namespace Prilelix.DAL.DataAccess.Common
 
         public override bool Equals(object obj)
         {
-            if (obj.GetType() != this.GetType())
+            if (obj == null || obj.GetType() != this.GetType())
                 return false;
 
             bool result = true;

@@ -125,10 +125,9 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
             cmd.CommandText = sql;
 
             object oResult = cmd.ExecuteScalar();
-            // ExecuteScalar returns null when there is no row, not DBNull, so that case reaches
-            // Convert.ToDateTime rather than valueOnNull. Unlike the scalar and non-query helpers,
-            // this one does not commit.
-            if ( DBNull.Value == oResult )
+            // ExecuteScalar returns null when there is no row and DBNull for a NULL value; both
+            // give valueOnNull. Unlike the scalar and non-query helpers, this one does not commit.
+            if ( null == oResult || DBNull.Value == oResult )
             {
                return valueOnNull;
             }
@@ -145,8 +144,8 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
             cmd.CommandText = sql;
 
             object oResult = cmd.ExecuteScalar();
-            // The same null and DBNull distinction as in ExecuteDateTimeCommand applies here.
-            if ( DBNull.Value == oResult )
+            // No row and a NULL value both give valueOnNull, as in ExecuteDateTimeCommand.
+            if ( null == oResult || DBNull.Value == oResult )
             {
                return valueOnNull;
             }

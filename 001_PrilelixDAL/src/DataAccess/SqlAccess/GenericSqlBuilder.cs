@@ -1044,6 +1044,7 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
             switch (testColumn.Type)
             {
                 case ColumnType.Numeric:
+                default:
                     // The compared value is the object's PrimaryKey, not the object itself.
                     tempBuilder.Append(GetLiteral(testColumn, testValue.PrimaryKey));
                     break;
@@ -1209,11 +1210,12 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
             {
                 // When sort fields are given, the select is wrapped in a derived table so the
                 // ORDER BY applies to the outer query. Without sort fields no wrapper is added and
-                // the result has no ORDER BY.
-                tempBuilder.Append("SELECT * FROM (");
+                // the result has no ORDER BY. A row count goes on this outer query, so that TOP
+                // keeps the first rows of the sorted result.
+                tempBuilder.Append(count != 0 ? string.Format("SELECT TOP {0} * FROM (", count) : "SELECT * FROM (");
+                count = 0;
             }
-            // Any nonzero count adds TOP, while zero leaves the row count unlimited. Inside the
-            // wrapper, TOP is also what lets the inner query stand as a derived table.
+            // Any nonzero count adds TOP, while zero leaves the row count unlimited.
             if (count != 0)
             {
                 tempBuilder.AppendFormat("SELECT TOP {0} ", count);

@@ -161,6 +161,9 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
                 case FilterOperator.In:
                     oper = " IN ";
                     break;
+                case FilterOperator.NotIn:
+                    oper = " NOT IN ";
+                    break;
 			}
 			
 			sql.Append(oper);
@@ -187,7 +190,7 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
 			string oper = string.Empty;
 			StringBuilder sql = new StringBuilder();
 
-            if (filterColumn.Column.Type == ColumnType.DateTime || filterColumn.Column.Type == ColumnType.Numeric)
+            if ((filterColumn.Column.Type == ColumnType.DateTime || filterColumn.Column.Type == ColumnType.Numeric) && filterColumn.FilterOperator != FilterOperator.IsNot)
             {
                 sql.Append("(");
             }
@@ -247,7 +250,7 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
                 sql.Append(GetLiteral(filterColumn.Column, filterColumn.FilterValue));
             }
 
-            if (filterColumn.Column.Type == ColumnType.DateTime || filterColumn.Column.Type == ColumnType.Numeric)
+            if ((filterColumn.Column.Type == ColumnType.DateTime || filterColumn.Column.Type == ColumnType.Numeric) && filterColumn.FilterOperator != FilterOperator.IsNot)
             {
                 sql.Append(" OR ");
                 sql.Append(filterColumn.Column.QualifiedName);
@@ -264,7 +267,7 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
             string oper = string.Empty;
             StringBuilder sql = new StringBuilder();
 
-            if (filterColumn.Column.Type == ColumnType.String && ((string)filterColumn.FilterValue).Replace("%", string.Empty) == string.Empty)
+            if (filterColumn.Column.Type == ColumnType.String && Convert.ToString(filterColumn.FilterValue).Replace("%", string.Empty) == string.Empty)
             {
                 sql.Append("(");
             }
@@ -303,13 +306,16 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
                 case FilterOperator.In:
                     oper = " IN ";
                     break;
+                case FilterOperator.NotIn:
+                    oper = " NOT IN ";
+                    break;
 
             }
 
             sql.Append(oper);
             sql.Append(GetLiteral(filterColumn.Column, filterColumn.FilterValue));
 
-            if (filterColumn.Column.Type == ColumnType.String && ((string)filterColumn.FilterValue).Replace("%", string.Empty) == string.Empty)
+            if (filterColumn.Column.Type == ColumnType.String && Convert.ToString(filterColumn.FilterValue).Replace("%", string.Empty) == string.Empty)
             {
                 sql.Append(" OR ");
                 sql.Append(filterColumn.Column.QualifiedName);
@@ -575,6 +581,10 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
         {
             string s = string.Empty; 
 
+            if (val == null || val == DBNull.Value)
+            {
+                return " IS ";
+            }
             if (val is DateTime)
             {
                 s = GetLiteral((DateTime)val);

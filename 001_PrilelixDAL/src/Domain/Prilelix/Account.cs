@@ -527,6 +527,12 @@ namespace Prilelix.DAL.Domain.Prilelix
                     stringBuilder.Append(PC.Account.Email.Name);
                     stringBuilder.Append(",");
                     stringBuilder.Append(PC.Account.AccountGroupId.Name);
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(PC.Account.IsAdmin.Name);
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(PC.Account.Role.Name);
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(PC.Account.RoleDes.Name);
 
                     stringBuilder.Append(") VALUES(");
                     if (user.Name != string.Empty)
@@ -586,6 +592,12 @@ namespace Prilelix.DAL.Domain.Prilelix
                     }
                     stringBuilder.Append(",");
                     stringBuilder.Append(GetLiteral(user.AccountGroupId));
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(GetLiteral(user.IsAdmin));
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(GetLiteral(user.Role, true));
+                    stringBuilder.Append(",");
+                    stringBuilder.Append(GetLiteral(user.RoleDes, true));
                     stringBuilder.Append(") ");
                     AppendSelectForInsertSql(PC.Account.Id, stringBuilder);
                     return stringBuilder.ToString();

@@ -36,7 +36,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public long Id
         {
-            get { return strId; }
+            get { return strId != 0 ? strId : primaryKey; }
             set { strId = value; }
         }
 
@@ -235,7 +235,10 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 string cmdText;
                 // The id string is rebuilt by ToIdList, so only parsed integers go into the IN
-                // list; if no token parses, the list is empty.
+                // list.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (ToIdList(ids).Length == 0)
+                    return;
                 cmdText = "DELETE " + PC.Alarm.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
                 ExecuteDeleteCommand(cmdText);
             }

@@ -34,7 +34,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public long Id
         {
-            get { return strId; }
+            get { return strId != 0 ? strId : primaryKey; }
             set { strId = value; }
         }
 
@@ -226,6 +226,9 @@ namespace Prilelix.DAL.Domain.Prilelix
                 string cmdText;
                 // The id string is rebuilt by ToIdList, so only parsed integers go into the IN
                 // list.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (ToIdList(ids).Length == 0)
+                    return;
                 cmdText = "DELETE " + PC.AlarmDetail.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
                 ExecuteDeleteCommand(cmdText);
             }

@@ -35,7 +35,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public long Id
         {
-            get { return this.strId; }
+            get { return this.strId != 0 ? this.strId : primaryKey; }
             set { this.strId = value; }
         }
 
@@ -313,6 +313,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 // Only the numeric text returned by ToIdList is put into the statement, never the
                 // caller's raw string.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (ToIdList(ids).Length == 0)
+                    return;
                 String sql = "DELETE " + PC.ButtonLibrary.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
                 ExecuteDeleteCommand(sql);
             }

@@ -663,6 +663,8 @@ namespace Prilelix.DAL.Domain.Prilelix
                     sb.Append(PC.ButtonProduct.Point.Name);
                     sb.Append(",");
                     sb.Append(PC.ButtonProduct.TypeCode.Name);
+                    sb.Append(",");
+                    sb.Append(PC.ButtonProduct.Resource.Name);
 
                     sb.Append(") VALUES(");
                     sb.Append(GetLiteral(buttonProduct.ButtonId));
@@ -720,6 +722,9 @@ namespace Prilelix.DAL.Domain.Prilelix
                     {
                         sb.Append(" NULL ");
                     }
+                    sb.Append(",");
+                    // An empty Resource gets a new key, as the column's default gives.
+                    sb.Append(buttonProduct.Resource != String.Empty ? GetLiteral(buttonProduct.Resource) : " NEWID() ");
 
                     sb.Append(") ");
 
@@ -786,9 +791,8 @@ namespace Prilelix.DAL.Domain.Prilelix
                     sb.Append(",");
                     sb.Append(PC.ButtonProduct.Resource.Name);
                     sb.Append(" = ");
-                    // Resource is passed to GetLiteral as it is, without the empty-string-to-NULL
-                    // check used for the other string columns.
-                    sb.Append(GetLiteral(buttonProduct.Resource));
+                    // An empty Resource keeps the stored key: the column is a NOT NULL GUID.
+                    sb.Append(buttonProduct.Resource != String.Empty ? GetLiteral(buttonProduct.Resource) : PC.ButtonProduct.Resource.Name);
                     sb.Append(",");
                     sb.Append(PC.ButtonProduct.REIndex.Name);
                     sb.Append(" = ");
@@ -798,6 +802,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                     sb.Append(PC.ButtonProduct.GroupId.Name);
                     sb.Append(" = ");
                     sb.Append(GetLiteral(buttonProduct.GroupId));
+                    sb.Append(",");
+                    sb.Append(PC.ButtonProduct.GroupMCEId.Name);
+                    sb.Append(" = ");
+                    sb.Append(GetLiteral(buttonProduct.GroupMCEId));
                     sb.Append(",");
                     sb.Append(PC.ButtonProduct.Password.Name);
                     sb.Append(" = ");

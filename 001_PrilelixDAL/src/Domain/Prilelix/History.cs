@@ -35,7 +35,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public long Id
         {
-            get { return strId; }
+            get { return strId != 0 ? strId : primaryKey; }
             set { strId = value; }
         }
         /// <summary>
@@ -365,8 +365,14 @@ namespace Prilelix.DAL.Domain.Prilelix
                     builder.Append(PC.History.events.Name);
                     builder.Append(" = ");
                     builder.Append(GetLiteral(history.Event));
-                    // Only UserName, Date and Event are written on update. Ip and ProductId keep
-                    // their stored values whatever the object holds.
+                    builder.Append(",");
+                    builder.Append(PC.History.Ip.Name);
+                    builder.Append(" = ");
+                    builder.Append(GetLiteral(history.Ip));
+                    builder.Append(",");
+                    builder.Append(PC.History.ProductId.Name);
+                    builder.Append(" = ");
+                    builder.Append(GetLiteral(history.ProductId));
                     builder.Append(" WHERE ");
                     builder.Append(PC.History.Id.Name);
                     builder.Append(" = ");

@@ -38,7 +38,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public long Id
         {
-            get { return this.strId; }
+            get { return this.strId != 0 ? this.strId : primaryKey; }
             set { this.strId = value; }
         }
        
@@ -256,6 +256,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             public static void Delete(String ids)
             {
                 // The IN list is built only from ids that ToIdList parsed as longs.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (ToIdList(ids).Length == 0)
+                    return;
                 String sql = "DELETE " + PC.Library.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
                 ExecuteDeleteCommand(sql);
             }

@@ -10,7 +10,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 		private long strId;
 		public long Id
 		{
-			get{ return this.strId; }
+			get{ return this.strId != 0 ? this.strId : primaryKey; }
 			set{ this.strId =value; }
 		}
   
@@ -304,8 +304,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 			public static void Delete(string ids)
 			{
-				// Only ids that ToIdList can parse reach the IN list, and an empty or null string
-				// gives an empty one.
+				// Only ids that ToIdList can parse reach the IN list.
+				// With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+				if (ToIdList(ids).Length == 0)
+					return;
 				string sql = "DELETE " + PC.Script.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
 
 				Script.RefundAccess.ExecuteDeleteCommand(sql);

@@ -388,6 +388,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 // Only parsed long values reach the statement text, never raw parts of the input
                 // string.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (idList.Count == 0)
+                    return;
                 String cmdText = "DELETE " + PC.ScriptGroup.TableName + " WHERE Id IN (" + string.Join(",", idList) + ")";
 
                 ExecuteDeleteCommand(cmdText);

@@ -343,8 +343,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                 }
 
                 // Only the parsed numeric values reach the statement; parts that are not whole
-                // numbers, blanks, and null input are dropped. If nothing survives, the list in
-                // the IN clause is empty, so a caller should not pass an input with no valid ids.
+                // numbers, blanks, and null input are dropped.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (safeIds.Count == 0)
+                    return;
                 string sql = "DELETE " + PC.Status.TableName + " WHERE Id IN (" + string.Join(",", safeIds) + ")";
 
                 ExecuteDeleteCommand(sql);
@@ -440,7 +442,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         
         public long Id
         {
-            get { return this.strId; }
+            get { return this.strId != 0 ? this.strId : primaryKey; }
             set { this.strId = value; }
         }
         public string ProductId

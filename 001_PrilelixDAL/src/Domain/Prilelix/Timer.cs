@@ -27,7 +27,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 		private long strId;
 		public long Id
 		{
-			get{ return this.strId; }
+			get{ return this.strId != 0 ? this.strId : primaryKey; }
 			set{ this.strId = value; }
 		}
 
@@ -367,8 +367,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 				}
 
                 // Ids come only from pieces that parse as long and are rewritten by ToString, so
-                // no other text from the input reaches the SQL. Null input, or input with no
-                // parseable piece, gives an empty IN () list.
+                // no other text from the input reaches the SQL.
+                // With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+                if (safeIds.Count == 0)
+                    return;
                 string strSql = "DELETE " + PC.Timer.TableName + " WHERE Id IN (" + string.Join(",", safeIds) + ")";
 				ExecuteDeleteCommand(strSql);
 			}

@@ -62,7 +62,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public long Id
         {
-            get { return strId; }
+            get { return strId != 0 ? strId : primaryKey; }
             set { strId = value; }
         }
 

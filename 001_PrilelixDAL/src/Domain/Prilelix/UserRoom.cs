@@ -260,6 +260,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 			public static void Delete(string ids)
 			{
 				// Only ids that ToIdList can parse reach the IN list.
+				// With no id parsed nothing is deleted: an empty IN () list is not valid SQL.
+				if (ToIdList(ids).Length == 0)
+					return;
 				string sql = "DELETE " + PC.UserRoom.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
 
 				UserRoom.DALAccess.ExecuteDeleteCommand(sql);

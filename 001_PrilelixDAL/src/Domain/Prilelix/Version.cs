@@ -25,7 +25,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             get
             {
-                return strId;
+                return strId != 0 ? strId : primaryKey;
             }
             set
             {

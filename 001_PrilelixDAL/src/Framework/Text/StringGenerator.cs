@@ -326,6 +326,7 @@ namespace Prilelix.DAL.Framework.Text
                 rng.GetBytes(intRandom);
                 retChar = (char)Int16.Parse(intRandom.GetValue(0).ToString());
             }
+            rng.Dispose();
             return retChar;
         }
 
@@ -467,16 +468,14 @@ namespace Prilelix.DAL.Framework.Text
         /// <returns>A <see langword="long"/> that represents the total number of possible strings that can be generated.</returns>
         public static long CountText(string msk, char mchar, int cv, int style)
         {
-            // Counts arrangements with no character repeated: charcount down through (charcount -
-            // maskcount + 1). For example, a numeric mask with three mask characters gives 10 * 9
-            // * 8 = 720.
+            // Each mask character may be any of the charcount characters, repeats included. For
+            // example, a numeric mask with three mask characters gives 10 * 10 * 10 = 1000. A
+            // count past the range of long throws OverflowException.
             long i = 1;
             int charcount = CountChar(cv, style), maskcount = CountMskChar(msk, mchar);
 
-            // If maskcount exceeds charcount, the factors pass through zero and the count becomes
-            // 0.
-            for (int c = charcount; c > charcount - maskcount; c--)
-                i *= c;
+            for (int c = 0; c < maskcount; c++)
+                i = checked(i * charcount);
 
             // A product of 1 means there were no mask characters, which is reported as 0. A single
             // mask character over one choice would also give 0.

@@ -84,9 +84,9 @@ namespace Prilelix.DAL.Framework.Text
         {
             if ((input != string.Empty)&&(input!=null))
             {
-                // Quotes are escaped first. Each newline and carriage return gets a backslash
-                // placed before it and is itself kept.
-                return input.Replace("\"", "\\\"")
+                // Backslashes are doubled first, then quotes are escaped. Each newline and
+                // carriage return gets a backslash placed before it and is itself kept.
+                return input.Replace("\\", "\\\\").Replace("\"", "\\\"")
                     .Replace("\n", "\\\n")
                     .Replace("\r", "\\\r");
             }

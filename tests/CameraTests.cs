@@ -28,6 +28,13 @@ namespace Prilelix.Tests
                 frame = player.GetCurrentVideoFrame();
             }
             Assert.NotNull(frame);
+            // A later frame: each one gets the stamp, not the first alone.
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            frame = player.GetCurrentVideoFrame();
             Color background = frame.GetPixel(160, 40);
             Assert.True(background.G > background.B + 30, "channel 1 is drawn green by the camera");
             bool stamped = false;
@@ -134,7 +141,19 @@ namespace Prilelix.Tests
             Assert.All(Boxes(form).Where(b => b.Name == "RE2" || b.Name == "DC"), b => Assert.True(b.Checked));
             Ui.Get<UIComboBox>(form, "cboChannel").SelectedValue = "1";
             Assert.All(Boxes(form), b => Assert.False(b.Checked));
+            // Channel 1 saved with nothing ticked shows nothing ticked after channel 2.
+            Ui.Run(() => Ui.Click(form, "btnSave_Click"));
+            Ui.Get<UIComboBox>(form, "cboChannel").SelectedValue = "2";
+            Ui.Get<UIComboBox>(form, "cboChannel").SelectedValue = "1";
+            Assert.All(Boxes(form), b => Assert.False(b.Checked));
             form.Close();
+
+            // A product with no camera has no channel: saving does nothing.
+            FormBase.ProductId = "PX9999";
+            form = Alarm(0);
+            Assert.Empty(Ui.Run(() => Ui.Click(form, "btnSave_Click")));
+            form.Close();
+            Ui.LogInOwner();
         }
 
         [Fact]
@@ -157,6 +176,13 @@ namespace Prilelix.Tests
 
             Ui.Call(browser, "OnStatusTextChanged", EventArgs.Empty);
             Assert.Equal(browser.StatusText ?? string.Empty, Ui.Get<ToolStripStatusLabel>(panel, "statusStripWebBrowserStatusLabel").Text ?? string.Empty);
+
+            // Hidden, then shown again: the strip and a new browser are back.
+            panel.Visible = false;
+            panel.Visible = true;
+            WebBrowserContainer shown = Ui.Get<WebBrowserContainer>(panel, "webBrowserContainer");
+            Assert.False(shown.IsDisposed);
+            Assert.Equal(new Control[] { Ui.Get<StatusStrip>(panel, "statusStrip"), shown }, panel.Controls.Cast<Control>().ToArray());
             panel.Dispose();
         }
     }

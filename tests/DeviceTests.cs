@@ -67,8 +67,12 @@ namespace Prilelix.Tests
         public void GroupPanelOpensTheDialogOfEachGroupType()
         {
             int re = Add(1), ir = Add(2), di = Add(3), dc = Add(4);
+            ButtonProduct stray = new ButtonProduct { Name = "stray", ProductId = 1, ButtonId = 1, GroupId = 2, GroupMCEId = 999 };
+            stray.Save();
             UCClasssicV2 panel = new UCClasssicV2();
             panel.LoadControl();
+            ButtonProduct.Delete(stray.PrimaryKey.ToString());
+            Assert.DoesNotContain(Buttons(panel), g => g.Name.EndsWith("999"));
             UserControl[] groups = Buttons(panel).Cast<UserControl>().ToArray();
             var expected = new[] { ("PX0001-RE4" + re, "frmRE4Detail", 4), ("PX0001-IR" + ir, "frmIRDetail", 4), ("PX0001-DI" + di, "frmDIDetail", 2), ("PX0001-DC" + dc, "frmDCDetail", 1) };
             foreach (var (name, dialog, devices) in expected)

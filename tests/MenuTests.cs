@@ -87,6 +87,13 @@ namespace Prilelix.Tests
             Assert.Empty(Timers(device.Resource));
             Assert.False(ButtonProduct.GetByPrimaryKey(Key(light)).IsSetTimer);
             Assert.False(Ui.Get<PictureBox>(light, "ctrlTimer").Visible);
+
+            // Set again after a cancel: the new resource key is kept, so a cancel finds its rows.
+            Menu(light, "mnuTimer_Click", ("frmSetTimer", form => SetTimes(form, true, false, 8, 0, 8, 5, expected: null)));
+            string again = ButtonProduct.GetByPrimaryKey(Key(light)).Resource;
+            Assert.Single(Timers(again));
+            Menu(light, "mnuTimerCancel_Click");
+            Assert.Empty(Timers(again));
         }
 
         static Timer[] Timers(string resource)

@@ -109,6 +109,9 @@ namespace Prilelix.Tests
                 Ui.Click(ask, "btnOk_Click");
             }));
             Assert.Equal(7, Scripts(id).Single().DLevel);
+            Select(Ui.Get<GridEX>(editor, "dtgridDevice"), "Đèn phòng khách");
+            Ui.Run(() => Ui.Click(editor, "btnNextOn_Click"));
+            Assert.Equal(0, Scripts(id).Single(s => s.ButtonProductId == 1).DLevel);
             editor.Close();
         }
 
@@ -170,6 +173,9 @@ namespace Prilelix.Tests
             Ui.Run(() => Ui.Call(panel, "mnuDelete_Click", null, null));
             Assert.Null(ScriptGroup.GetBy(new System.Collections.Generic.List<long> { id }).Cast<ScriptGroup>().SingleOrDefault());
             Assert.True(button.IsDisposed);
+            // The recorded cell is empty now: a second delete and a timer set there change nothing.
+            Ui.Run(() => Ui.Call(panel, "mnuDelete_Click", null, null));
+            Ui.Call(panel, "UpdateTimer", (int)ProcessAction.Add);
             host.Close();
         }
     }

@@ -90,6 +90,23 @@ namespace Prilelix.Tests
             Assert.False(Account("con2").IsLocked);
             Assert.Null(Account("con"));
 
+            // A new user after the edit gets its own password and only the room chosen for it.
+            Ui.Get<TextBox>(form, "txtUserName").Text = "con3";
+            Ui.Get<TextBox>(form, "txtPassword").Text = "abc";
+            Ui.Run(() => Ui.Click(form, "txtRoom_ButtonClick"), ("frmSelectRoom", room =>
+            {
+                Ui.Get<CheckedListBox>(room, "lstRoom").SetItemChecked(0, true);
+                Ui.Click(room, "btnOk_Click");
+            }));
+            Save(form);
+            User third = Account("con3");
+            Assert.Equal(CryptorEngine.Encrypt("abc", true), third.Password);
+            fc = new FilterCollection();
+            fc.Filters.Add(new FilterColumn(PC.UserRoom.UserId, FilterOperator.Equal, third.PrimaryKey));
+            Assert.Equal(new[] { 1L }, UserRoom.GetList(fc, null).Cast<UserRoom>().Select(r => r.RoomId).ToArray());
+            DoubleClick(form, grid, 1, "con3");
+            Save(form, "btnDelete_Click");
+
             DoubleClick(form, grid, 1, "con2");
             Save(form, "btnDelete_Click");
             Assert.Null(Account("con2"));
@@ -178,6 +195,15 @@ namespace Prilelix.Tests
 
             DoubleClick(form, grid, 1, "Đèn hành lang");
             Assert.Equal(new[] { "Vui lòng chọn tầng" }, Save(form));
+            Floor empty = new Floor { Name = "Tầng trống", Code = "T9", ProductCode = "PX0001" };
+            empty.Save();
+            form.Close();
+            form = Shown(new frmRoomLight());
+            grid = Ui.Get<GridEX>(form, "dtgrid");
+            DoubleClick(form, grid, 1, "Đèn hành lang");
+            Ui.Get<MultiColumnCombo>(form, "cboFloor").Value = empty.PrimaryKey;
+            Assert.Equal(new[] { "Vui lòng chọn phòng" }, Save(form));
+            Floor.Delete(empty.PrimaryKey.ToString());
             Ui.Get<MultiColumnCombo>(form, "cboFloor").Value = 1;
             Assert.Equal(new[] { "Vui lòng chọn phòng" }, Save(form));
             Ui.Get<MultiColumnCombo>(form, "cboRoom").Value = 2;

@@ -144,10 +144,8 @@ namespace Prilelix.EasyControl
         {           
                System.Threading.Monitor.Enter(this);
                Graphics graphBitmap = null;
-               if (ctrlPlayer.GetCurrentVideoFrame() == null)
-                   graphBitmap = Graphics.FromImage(image);
-               else
-                   graphBitmap = Graphics.FromImage(ctrlPlayer.GetCurrentVideoFrame());
+               // The label goes on the frame that the player shows next.
+               graphBitmap = Graphics.FromImage(image);
                    Font drawFont = new Font("Tahoma", 12);
                    SolidBrush drawBrush = new SolidBrush(Color.Red);
                    // The label is 1-based: channel 0 shows "Camera 1".

@@ -83,12 +83,10 @@ namespace Prilelix.EasyControl
                         continue;
                     }
                     // Checking first keeps one panel per group pair, since Add throws on a
-                    // duplicate key.
-                    if (!_hashMCE.ContainsKey(item.GroupId + "-" + item.GroupMCEId))
+                    // duplicate key. A pair that the group query did not return gets no panel.
+                    if (!_hashMCE.ContainsKey(item.GroupId + "-" + item.GroupMCEId) && _hashGroup.ContainsKey(item.GroupId + "-" + item.GroupMCEId))
                     {
                         // The button's GroupId is matched against a group's GroupTypeId here.
-                        // Every remaining pair must exist in _hashGroup, or the indexer throws
-                        // KeyNotFoundException.
                         _hashMCE.Add(item.GroupId + "-" + item.GroupMCEId, _hashGroup[item.GroupId + "-" + item.GroupMCEId]);
                     }
                 }

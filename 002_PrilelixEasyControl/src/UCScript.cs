@@ -89,6 +89,9 @@ namespace Prilelix.EasyControl
         {
             if (ctrlScript.Controls.Count > 0)
             {
+                // The old buttons, with their timer icons, are disposed before they are removed.
+                for (int i = ctrlScript.Controls.Count - 1; i >= 0; i--)
+                    ctrlScript.Controls[i].Dispose();
                 ctrlScript.Controls.Clear();
             }          
 
@@ -222,8 +225,10 @@ namespace Prilelix.EasyControl
             Prilelix.DAL.Domain.Prilelix.ScriptGroup.Delete(scriptGroupId.ToString());
             scriptGroupId = 0;
             // Disposing removes the button from its cell. The other buttons keep their positions
-            // until the next GridBinding.
-            ctrlScript.GetControlFromPosition(col, row).Dispose();
+            // until the next GridBinding. A cell emptied by an earlier delete has none.
+            Control deleted = ctrlScript.GetControlFromPosition(col, row);
+            if (deleted != null)
+                deleted.Dispose();
         }
 
         private void mnuTimer_Click(object sender, Janus.Windows.Ribbon.CommandEventArgs e)
@@ -241,6 +246,9 @@ namespace Prilelix.EasyControl
         private void UpdateTimer(int status)
         {
             Janus.Windows.EditControls.UIButton btn = (ctrlScript.GetControlFromPosition(col, row) as Janus.Windows.EditControls.UIButton);
+            // The set-timer item also shows for an empty cell, which has no button to mark.
+            if (btn == null)
+                return;
             if (status == (int)ProcessAction.Add)
             {
                 PictureBox img = new PictureBox();

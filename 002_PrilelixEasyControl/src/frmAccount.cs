@@ -106,7 +106,7 @@ namespace Prilelix.EasyControl
                 }
             }
             user.ParentId = FormBase.IsOwner ? FormBase.UserId : FormBase.UserParentId;
-            user.UserName = txtUserName.Text;
+            user.UserName = txtUserName.Text.Trim();
             if (CryptorEngine.Encrypt(txtPassword.Text, true) != (txtPassword.Tag == null ? string.Empty : txtPassword.Tag.ToString())) { user.Password = CryptorEngine.Encrypt(txtPassword.Text.Trim(), true); }
             User usr = User.GetByPrimaryKey(FormBase.UserId);
             user.ProductId = usr.ProductId;
@@ -144,7 +144,7 @@ namespace Prilelix.EasyControl
             }
             MessageBox.Show("Thông tin đã được lưu trữ. !!!", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Information);
             primary = 0;
-            txtRoom.Tag = txtRoom.Text = txtPassword.Text = txtUserName.Text = string.Empty; chkAdmin.Checked = btnDelete.Enabled = false;
+            txtRoom.Tag = txtPassword.Tag = txtRoom.Text = txtPassword.Text = txtUserName.Text = tempRoom = tempRoomId = string.Empty; chkAdmin.Checked = btnDelete.Enabled = false;
             GridBinding();
         }
         private void btnClose_Click(object sender, EventArgs e)
@@ -158,7 +158,7 @@ namespace Prilelix.EasyControl
                 User.Delete(primary.ToString());
                 GridBinding();
                 primary = 0;
-                txtRoom.Tag = txtRoom.Text = txtPassword.Text = txtUserName.Text = string.Empty;
+                txtRoom.Tag = txtPassword.Tag = txtRoom.Text = txtPassword.Text = txtUserName.Text = tempRoom = tempRoomId = string.Empty;
                 btnDelete.Enabled = false;
             }
         }

@@ -64,7 +64,7 @@ namespace Prilelix.EasyControl
             // Zero means no channel was passed in, so channel 1 is selected.
             if (this.channel != 0)
             {
-                this.cboChannel.SelectedValue = this.channel;
+                this.cboChannel.SelectedValue = this.channel.ToString();
             }
             else
             {
@@ -120,9 +120,10 @@ namespace Prilelix.EasyControl
 
                     if (hashInVisibleButton.Count > 0)
                     {
-                        if (hashInVisibleButton[control.Name] != null)
+                        // CheckPermission keys each button by product code and check box name.
+                        if (hashInVisibleButton[FormBase.ProductId + "-" + control.Name] != null)
                         {
-                            if ((control as UICheckBox).Name == hashInVisibleButton[control.Name].ToString())
+                            if ((control as UICheckBox).Name == hashInVisibleButton[FormBase.ProductId + "-" + control.Name].ToString())
                             {
                                 (control as UICheckBox).Enabled = false;
                             }
@@ -279,6 +280,9 @@ namespace Prilelix.EasyControl
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // With no camera there is no channel to save the alarm of.
+            if (cboChannel.SelectedValue == null)
+                return;
             Hashtable hashFilter = new Hashtable();
             foreach (DictionaryEntry data in hashTimer)
             {
@@ -338,11 +342,10 @@ namespace Prilelix.EasyControl
             // Replaced before reading so ticks from the previously selected channel do not carry
             // over.
             hashTimer = new Hashtable();
-            if (arrObject.Count > 0)
+            // An empty saved command ticks nothing, and the boxes below are unticked.
+            if (arrObject.Count > 0 && (arrObject[0] as Alarm).Command != string.Empty)
             {
                 Alarm objectAlarm = arrObject[0] as Alarm;
-                if (objectAlarm.Command == string.Empty)
-                    return;
                 string[] arr = objectAlarm.Command.Split('*');
                 for (int i = 0; i < arr.Length; i++)
                 {

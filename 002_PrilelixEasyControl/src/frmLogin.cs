@@ -24,6 +24,12 @@ namespace Prilelix.EasyControl
         {
             bool IsSuccess = false;
 
+            // A connection left from a refused login is closed before a new one is opened.
+            if (_client != null && _client.Connected)
+            {
+                _client.OnError -= new CClientSocket.ErrorDelegate(client_OnError);
+                _client.Disconnect();
+            }
             _client = new CClientSocket(FormBase.Host, FormBase.Port);
 
             _client.OnError += new CClientSocket.ErrorDelegate(client_OnError);

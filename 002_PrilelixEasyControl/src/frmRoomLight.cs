@@ -45,14 +45,14 @@ namespace Prilelix.EasyControl
                 return;
             }
             // Index 0 is the blank placeholder row that the floor and room table builders put
-            // first.
-            if (cboFloor.SelectedIndex == 0)
+            // first; -1 is no row at all, as for a floor without rooms.
+            if (cboFloor.SelectedIndex <= 0)
             {
                 MessageBox.Show("Vui lòng chọn tầng", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 cboFloor.Focus();
                 return;
             }
-            if (cboRoom.SelectedIndex == 0)
+            if (cboRoom.SelectedIndex <= 0)
             {
                 MessageBox.Show("Vui lòng chọn phòng", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 cboRoom.Focus();

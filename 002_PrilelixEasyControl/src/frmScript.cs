@@ -172,6 +172,8 @@ namespace Prilelix.EasyControl
             {
                 // Rows without a key value are skipped.
                 if (dtgridDevice.SelectedItems[i].GetRow().Cells[0].Value == null) continue;
+                // Each device starts from no IR value, so none is carried over from the last one.
+                irValue = 0;
                 // Column 3 holds TypeCode. The dialog is modal, so UpdateIRValue has set irValue
                 // before the Script below reads it.
                 if (dtgridDevice.SelectedItems[i].GetRow().Cells[3].Value.ToString() == "TV")

@@ -205,10 +205,10 @@ namespace Prilelix.EasyControl
         {
             Timer timer = Timer.GetByPrimaryKey(Id);
             string tme = timer.TimeStart + "," + timer.TimeEnd;
-            this.cboStartHour.SelectedValue = tme.Split(',')[0].Split(':')[0];
-            this.cboStartMinute.SelectedValue = tme.Split(',')[0].Split(':')[1];
-            this.cboEndHour.SelectedValue = tme.Split(',')[1].Split(':')[0];
-            this.cboEndMinute.SelectedValue = tme.Split(',')[1].Split(':')[1];
+            this.cboStartHour.SelectedValue = int.Parse(tme.Split(',')[0].Split(':')[0]);
+            this.cboStartMinute.SelectedValue = int.Parse(tme.Split(',')[0].Split(':')[1]);
+            this.cboEndHour.SelectedValue = int.Parse(tme.Split(',')[1].Split(':')[0]);
+            this.cboEndMinute.SelectedValue = int.Parse(tme.Split(',')[1].Split(':')[1]);
             this.chkOn.Checked = timer.IsOnActived;
             this.chkOff.Checked = timer.IsOffActived;
             this._timerResource = timer.Resource;

@@ -15,7 +15,6 @@ namespace AForge.Controls
 
         private IVideoSource videoSource;
         private Bitmap currentFrame;
-        private Bitmap newFrame;
         private Color borderColor = Color.Black;
 
         public VideoSourcePlayer()
@@ -71,10 +70,10 @@ namespace AForge.Controls
                 videoSource.Stop();
         }
 
-        // While NewFrame runs, the frame being handled, which is shown next; else the frame shown.
+        // A copy of the frame shown, or null before the first one.
         public Bitmap GetCurrentVideoFrame()
         {
-            return newFrame ?? currentFrame;
+            return currentFrame == null ? null : (Bitmap)currentFrame.Clone();
         }
 
         private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
@@ -92,12 +91,10 @@ namespace AForge.Controls
 
         private void ShowFrame(Bitmap frame)
         {
-            newFrame = frame;
             NewFrame?.Invoke(this, ref frame);
             if (currentFrame != null)
                 currentFrame.Dispose();
             currentFrame = frame;
-            newFrame = null;
             Invalidate();
         }
 

@@ -83,11 +83,13 @@ namespace Prilelix.EasyControl.GuiControl
             {
                 Prilelix.EasyControl.MCE.frmCurtain frm = new Prilelix.EasyControl.MCE.frmCurtain(_buttonProductId, _groupMCEId, _IndexIRId, lblText.Text);
                 frm.ShowDialog(this);
+                frm.Dispose();
             }
             else
             {
                 Prilelix.EasyControl.MCE.frmRollDoor frm = new Prilelix.EasyControl.MCE.frmRollDoor(_buttonProductId, _groupMCEId, _IndexIRId, lblText.Text);
                 frm.ShowDialog(this);
+                frm.Dispose();
             }
         }
 

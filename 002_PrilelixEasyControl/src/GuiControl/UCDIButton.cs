@@ -66,6 +66,7 @@ namespace Prilelix.EasyControl.GuiControl
         {
             Prilelix.EasyControl.MCE.frmDI frm = new Prilelix.EasyControl.MCE.frmDI(_buttonProductId, _groupMCEId, _IndexDIId, lblText.Text);
             frm.ShowDialog(this);
+            frm.Dispose();
         }
 
         #region Đổi tên thiết bị

@@ -75,11 +75,13 @@ namespace Prilelix.EasyControl.GuiControl
             {
                 frmAC frm = new frmAC(_groupMCEId, _IndexIRId, lblText.Text);
                 frm.ShowDialog(this);
+                frm.Dispose();
             }
             else
             {
                 frmIRTV frm = new frmIRTV(_groupMCEId, _IndexIRId, lblText.Text);
                 frm.ShowDialog(this);
+                frm.Dispose();
             }
 
 

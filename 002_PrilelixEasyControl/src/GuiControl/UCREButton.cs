@@ -125,6 +125,7 @@ namespace Prilelix.EasyControl.GuiControl
             frmRenameDevice device = new frmRenameDevice(this._buttonProductId, this._description, this.lblText.ForeColor);
             device.passData = new frmRenameDevice.PassData(this.UpdateDevice);
             device.ShowDialog(this.ParentForm);
+            device.Dispose();
         }
 
         private void mnuTimer_Click(object sender, Janus.Windows.Ribbon.CommandEventArgs e)
@@ -133,6 +134,7 @@ namespace Prilelix.EasyControl.GuiControl
             frmSetTimer timer = new frmSetTimer(this.lblText.Text, this.Name, this._command, this._groupMCE, (this._resource == string.Empty) ? Guid.NewGuid().ToString() : this._resource, this._reType);
             timer.passData += new frmSetTimer.PassData(this.UpdateTimer);
             timer.ShowDialog(this);
+            timer.Dispose();
         }
 
         private void mnuTimerCancel_Click(object sender, Janus.Windows.Ribbon.CommandEventArgs e)
@@ -167,6 +169,7 @@ namespace Prilelix.EasyControl.GuiControl
             frmSetTimer timer = new frmSetTimer(this.lblText.Text, this.Name, this._command, this._groupMCE, this._resource, this._reType);
             timer.passData += new frmSetTimer.PassData(this.UpdateTimer);
             timer.ShowDialog(this);
+            timer.Dispose();
         }
 
         private void RefreshParent()
@@ -302,6 +305,7 @@ namespace Prilelix.EasyControl.GuiControl
             this.Name = "UCREButton";
             base.Size = new System.Drawing.Size(0x3f, 0x2d);
             base.Click += new EventHandler(this.ctrlPanel_Click);
+            this.lblText.Click += new EventHandler(this.ctrlPanel_Click);
             ((System.ComponentModel.ISupportInitialize) this.ctrlTimer).EndInit();
             base.ResumeLayout(false);
         }
@@ -330,7 +334,10 @@ namespace Prilelix.EasyControl.GuiControl
         {
             if (isSaved)
             {
+                // The timer rows carry this resource key, which cancel and edit look them up by.
+                this._resource = resource;
                 ButtonProduct productByPrimaryKey = ButtonProduct.GetByPrimaryKey(this._buttonProductId);
+                productByPrimaryKey.Resource = resource;
                 productByPrimaryKey.IsSetTimer = true;
                 productByPrimaryKey.Save();
                 this.ctrlTimer.Visible = true;

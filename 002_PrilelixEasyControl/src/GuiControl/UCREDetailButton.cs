@@ -132,7 +132,10 @@ namespace Prilelix.EasyControl.GuiControl
         {
             if (isSaved == false)
                 return;
+            // The timer rows carry this resource key, which cancel and edit look them up by.
+            _resource = resource;
             ButtonProduct bp = ButtonProduct.GetByPrimaryKey(_buttonProductId);
+            bp.Resource = resource;
             bp.IsSetTimer = true;
             bp.Save();
             ctrlTimer.Visible = true;

@@ -40,31 +40,37 @@ namespace Prilelix.EasyControl.GuiControl
             {
                 frmRE4Detail detail = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail.ShowDialog(this);
+                detail.Dispose();
             }
             else if (this._groupTypeId == "6")
             {
                 frmRE4Detail detail2 = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail2.ShowDialog(this);
+                detail2.Dispose();
             }
             else if (this._groupTypeId == "7")
             {
                 frmRE4Detail detail3 = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail3.ShowDialog(this);
+                detail3.Dispose();
             }
             else if (this._groupTypeId == "3")
             {
                 frmIRDetail detail4 = new frmIRDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail4.ShowDialog(this);
+                detail4.Dispose();
             }
             else if (this._groupTypeId == "4")
             {
                 frmDIDetail detail5 = new frmDIDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail5.ShowDialog(this);
+                detail5.Dispose();
             }
             else if (this._groupTypeId == "5")
             {
                 frmDCDetail detail6 = new frmDCDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
                 detail6.ShowDialog(this);
+                detail6.Dispose();
             }
         }
 

@@ -32,11 +32,16 @@ namespace Prilelix.EasyControl.GuiControl
         private void UCWebCamera_VisibleChanged(object sender, EventArgs e)
         {
             // Becoming hidden disposes the browser and removes every child control, the status
-            // strip included.
+            // strip included; being shown again puts the strip back with a new browser.
             if (!this.Visible)
             {
                 this.webBrowserContainer.Dispose();
                 this.Controls.Clear();
+            }
+            else if (this.webBrowserContainer.IsDisposed)
+            {
+                base.Controls.Add(this.statusStrip);
+                this.LoadCamera();
             }
         }
 

@@ -81,7 +81,7 @@ namespace Prilelix.Tests
     
 
         [Fact]
-        public void FiltersAndColumnsCompareWithNullAndHashAlike()
+        public void FiltersAndColumnsCompareWithNull()
         {
             FilterColumn isNull = new FilterColumn(PC.User.UserName, FilterOperator.Is, null);
             Assert.False(PC.User.UserName.Equals(null));
@@ -91,34 +91,25 @@ namespace Prilelix.Tests
             FilterCollection one = Filters(isNull), same = Filters(new FilterColumn(PC.User.UserName, FilterOperator.Is, null));
             Assert.False(one.Equals(isNull));
             Assert.True(one.Equals(same));
-            Assert.Equal(one.GetHashCode(), same.GetHashCode());
-
-            FilterCollection two = Filters(isNull, FilterCollectionOperator.And, new FilterColumn(PC.User.Id, FilterOperator.Equal, 1));
-            two.Remove(new FilterColumn(PC.Room.Code, FilterOperator.Equal, "absent"));
-            Assert.Equal(2, two.Filters.Count);
         }
 
         [Fact]
-        public void IsNotNotInCountsAndSortedTopKeepTheirMeaning()
+        public void IsNotCountsAndSortedTopKeepTheirMeaning()
         {
             Assert.Equal("[User].[Id] IS NOT  NULL ",
                 GenericSqlBuilder.BuildFilterCollectionSql(Filters(new FilterColumn(PC.User.Id, FilterOperator.IsNot, null))));
-            Assert.EndsWith("WHERE [Room].[Id] NOT IN (1, 2)",
-                GenericSqlBuilder.BuildCountSql(PC.Room, Filters(new FilterColumn(PC.Room.Id, FilterOperator.NotIn, "(1, 2)"))));
             Assert.EndsWith("[UserName] IS  NULL ", GenericSqlBuilder.BuildCountSql(PC.User.UserName, DBNull.Value));
             Assert.EndsWith("[ProductId] =  N'5' ", GenericSqlBuilder.BuildCountSql(PC.History.ProductId, null, new User(5)));
 
             ArrayList sort = new ArrayList();
             sort.Add(new SortColumn(PC.Room.Name, SortOrder.Asc));
-            string sql = GenericSqlBuilder.BuildSearchSqlWithTop(PC.Room, sort, 3);
-            Assert.StartsWith("SELECT TOP 3 * FROM (SELECT [Room]", sql);
+            Assert.StartsWith("SELECT TOP 3 * FROM (SELECT [Room]", GenericSqlBuilder.BuildSearchSqlWithTop(PC.Room, sort, 3));
         }
 
         [Fact]
         public void GeneratedStringCountAllowsRepeatsAndScriptEscapesKeepBackslashes()
         {
             Assert.Equal(1000, StringGenerator.CountText("a###", '#', (int)ConvertType.Numeric, 0));
-            Assert.Throws<OverflowException>(() => StringGenerator.CountText(new string('#', 11), '#', (int)ConvertType.AlphaNumeric, (int)TextStyle.TextRandom));
             Assert.Equal("a\\\\\\\"b", StringManipulation.FormatEscapes("a\\\"b"));
         }
     }

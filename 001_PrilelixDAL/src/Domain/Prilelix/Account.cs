@@ -220,12 +220,12 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>对象</returns>
         public static Account GetByPrimaryKey(long primaryKey)
         {
-            return EmployeesAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         public static ArrayList GetBy(List<Int64> ids)
         {
-            return EmployeesAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         /// <summary>
@@ -237,12 +237,12 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>对象集合</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return EmployeesAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return EmployeesAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
 
         public static void AccountGroupInitAll(ArrayList list)
@@ -284,7 +284,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public void Save()
         {
-            EmployeesAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         public static void Save(ArrayList city)
@@ -293,7 +293,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 return;
             }
-            EmployeesAccess.Save(city);
+            DALAccess.Save(city);
         }
         #endregion
 
@@ -301,25 +301,25 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public static void Delete(Account category)
         {
-            EmployeesAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         public static void Delete(string ids)
         {
-            EmployeesAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
         #endregion
 
         #region Data Access Class
         /// <summary>
-        /// Private class to contain all the SQL code required to manage Employeess.
+        /// Private class to contain all the SQL code required to manage Accounts.
         /// </summary>
-        private sealed class EmployeesAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
             #region Constructors
 
             // Cannot create instances of this class. It only has static functions.
-            private EmployeesAccess()
+            private DALAccess()
             {
 
             }
@@ -502,7 +502,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
             #region SqlBuilder
             /// <summary>
-            /// A SqlBuilder that builds the insert and update statements for Employeess.
+            /// A SqlBuilder that builds the insert and update statements for Accounts.
             /// </summary>
             private class MySqlBuilder : SqlBuilder
             {

@@ -12,7 +12,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 {
     /// <summary>
     /// Camera alarm record that ties a product code and a command to a camera, stored through the
-    /// nested RefundAccess class.
+    /// nested DALAccess class.
     /// </summary>
     public sealed class Alarm : PersistentObject
     {
@@ -66,7 +66,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns></returns>
         public static Alarm GetByPrimaryKey(long primaryKey)
         {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
         #endregion
         #region GetList
@@ -76,7 +76,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         /// <summary> 
@@ -87,7 +87,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         /// <summary> 
@@ -97,14 +97,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
         #endregion
         #region Save
         /// <summary>Saves the Alarm object.</summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         /// <summary>Saves the Alarm objects.</summary>
@@ -115,29 +115,29 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 return;
             }
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
         #endregion
         #region Delete
         public static void Delete(Alarm category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
         #endregion
         #endregion
-        #region Nested type: RefundAccess
+        #region Nested type: DALAccess
 
-        sealed class RefundAccess : AccessBase
+        sealed class DALAccess : AccessBase
         {
             static readonly CreateDelegate create = Create;
             static readonly SaveDelegate save = Save;
 
-            RefundAccess()
+            DALAccess()
             { }
 
             #region GetPrimaryKey

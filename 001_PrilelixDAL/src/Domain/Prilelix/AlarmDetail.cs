@@ -58,7 +58,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns></returns>
         public static AlarmDetail GetByPrimaryKey(long primaryKey)
         {
-            return AlarmDetail.RefundAccess.GetByPrimaryKey(primaryKey);
+            return AlarmDetail.DALAccess.GetByPrimaryKey(primaryKey);
         }
         #endregion
         #region GetList
@@ -68,7 +68,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         /// <summary> 
@@ -79,7 +79,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         /// <summary> 
@@ -89,14 +89,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>The ArrayList</returns>
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
         #endregion
         #region Save
         /// <summary>Saves the AlarmDetail object.</summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         /// <summary>Saves the AlarmDetail objects.</summary>
@@ -107,29 +107,29 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 return;
             }
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
         #endregion
         #region Delete
         public static void Delete(AlarmDetail category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
         #endregion
         #endregion
-        #region Nested type: RefundAccess
+        #region Nested type: DALAccess
 
-        sealed class RefundAccess : AccessBase
+        sealed class DALAccess : AccessBase
         {
             static readonly CreateDelegate create = Create;
             static readonly SaveDelegate save = Save;
 
-            RefundAccess()
+            DALAccess()
             { }
 
             #region GetPrimaryKey

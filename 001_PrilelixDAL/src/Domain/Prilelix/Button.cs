@@ -165,31 +165,31 @@ namespace Prilelix.DAL.Domain.Prilelix
         #region Get
 
         public static Button GetByPrimaryKey(long primaryKey) {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         public static ArrayList GetBy(List<string> code)
         {
-            return RefundAccess.GetBy(code);
+            return DALAccess.GetBy(code);
         }
 
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows,filters,sortFields);
+            return DALAccess.GetList(rows,filters,sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
 
         public static ArrayList GetListBy(FilterCollection filters)
         {
-            return RefundAccess.GetListBy(filters);
+            return DALAccess.GetListBy(filters);
         }
 
         #endregion
@@ -198,7 +198,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         public static void Save(ArrayList city)
         {
             if (city.Count == 0) return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
 
         #endregion
@@ -219,7 +219,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static void Delete(Button category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         /// <summary>
@@ -227,14 +227,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
 
         #endregion
 
         #region Inner Access class
 
-        private sealed class RefundAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
             /// <summary>
             /// The delegates are created once and shared by every call. create turns a reader row
@@ -243,7 +243,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             private static readonly CreateDelegate create = new CreateDelegate(Create);
             private static readonly SaveDelegate save = new SaveDelegate(Save);
 
-            private RefundAccess()
+            private DALAccess()
             {
             }
 

@@ -116,7 +116,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // A key of 0 returns null without querying, because 0 marks an object that has not
             // been stored.
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>all found row.</returns>
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
         /// <summary>
         /// It is responsible for getting all rows per the specified criteria.
@@ -140,7 +140,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>Rows specified with the maximum count specified.</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
         /// <summary>
         /// Get all rows per the specified criteria.
@@ -152,19 +152,19 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>the rows found.</returns>
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters)
         {
-            return RefundAccess.GetList(filters, null);
+            return DALAccess.GetList(filters, null);
         }
         /// <summary>
         /// It is responsible for inserting/updating the row.
         /// </summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
         /// <summary>
         /// Saves the whole list as one batched command.
@@ -173,7 +173,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // An empty list returns before any SQL is built, so no empty command is executed.
             if (city.Count == 0) return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static void Delete(ButtonLibrary category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
         /// <summary>
         /// Deletes all ButtonLibrary rows that have the specified ids.
@@ -189,17 +189,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <param name="ids">Comma separated id values.</param>
         public static void Delete(String ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
 
-        #region class RefundAccess
+        #region class DALAccess
         /// <summary>
         /// Holds the SQL and reader mapping for ButtonLibrary. The private constructor means it is
         /// used only through its static members.
         /// </summary>
-        private sealed class RefundAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
+        private sealed class DALAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
         {
-            private RefundAccess() { }
+            private DALAccess() { }
             #region public access methods
             /// <summary>
             /// It is responsible for getting the only one ButtonLibrary instance based on 

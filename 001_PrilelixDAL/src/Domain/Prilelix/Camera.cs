@@ -100,12 +100,12 @@ namespace Prilelix.DAL.Domain.Prilelix
         
         public static Camera GetByPrimaryKey( long primaryKey ) 
         {
-            return Camera.RefundAccess.GetByPrimaryKey( primaryKey ); 
+            return Camera.DALAccess.GetByPrimaryKey( primaryKey ); 
         }
 
         public static ArrayList GetBy(List<long> ids)
         {
-            return Camera.RefundAccess.GetBy(ids);
+            return Camera.DALAccess.GetBy(ids);
         }
         
         /// <summary>
@@ -114,17 +114,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static ArrayList GetList( int rows, FilterCollection filters, ArrayList sortFields ) 
         {
-            return Camera.RefundAccess.GetList( rows, filters, sortFields );
+            return Camera.DALAccess.GetList( rows, filters, sortFields );
         }
         
         public static ArrayList GetList( FilterCollection filters, ArrayList sortFields ) 
         {
-            return Camera.RefundAccess.GetList( filters, sortFields );
+            return Camera.DALAccess.GetList( filters, sortFields );
         }
         
         public void Save() 
         {
-            Camera.RefundAccess.Save( this );
+            Camera.DALAccess.Save( this );
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 return ;
             }
-            Camera.RefundAccess.Save(city);
+            Camera.DALAccess.Save(city);
         }
         
         /// <summary>
@@ -144,16 +144,16 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static void Delete( Camera category ) 
         {
-            Camera.RefundAccess.Delete( category );
+            Camera.DALAccess.Delete( category );
         }
 
         /// <summary>
-        /// Takes the keys as one comma-separated string, see RefundAccess.Delete for how parts are
+        /// Takes the keys as one comma-separated string, see DALAccess.Delete for how parts are
         /// parsed.
         /// </summary>
         public static void Delete(string ids)
         {
-            Camera.RefundAccess.Delete(ids);
+            Camera.DALAccess.Delete(ids);
         }
         #endregion
 
@@ -163,10 +163,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 		/// Holds the static delegates and SQL for Camera. The private constructor keeps it from
 		/// being created, since every member is static.
 		/// </summary>
-		private sealed class RefundAccess : AccessBase 
+		private sealed class DALAccess : AccessBase 
         {
             #region Constructors
-            private RefundAccess() {}
+            private DALAccess() {}
             #endregion
             
 	        /// <summary>

@@ -135,14 +135,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         }
 
         #endregion Members
-        #region RefundAccess
+        #region DALAccess
         /// <summary>
         /// Holds all SQL building and execution for History. The public static members of History
         /// forward here.
         /// </summary>
-        private sealed class RefundAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
-            private RefundAccess() { }
+            private DALAccess() { }
 
             /// <summary>
             /// 通过主键获得History
@@ -393,11 +393,11 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns></returns>
         public static History GetByPrimaryKey(long primaryKey)
         {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
         /// <summary>
         /// 返回History列表
@@ -408,7 +408,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>ArrayList</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
         /// <summary>
         /// 返回History列表
@@ -418,14 +418,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>ArrayList</returns>
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
         /// <summary>
         /// 保存
         /// </summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
         /// <summary>
         /// 保存列表
@@ -435,7 +435,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // An empty list returns before any SQL is built, so no empty batch is executed.
             if (city.Count == 0) return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
         /// <summary>
         /// 删除
@@ -443,7 +443,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <param name="category"></param>
         public static void Delete(History category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
         /// <summary>
         /// 删除
@@ -451,7 +451,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <param name="ids"></param>
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
         #endregion
     }

@@ -65,7 +65,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         public static Library GetByPrimaryKey(long primaryKey)
         {
             // Returns null for key 0 without querying.
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // Used by ButtonLibrary.LibraryInitAll. An empty list returns an empty ArrayList
             // without a query.
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
         /// <summary>
         /// It is responsible for getting all rows per the specified criteria.
@@ -91,7 +91,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>Rows specified with the maximum count specified.</returns>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
         /// <summary>
         /// Get all rows per the specified criteria.
@@ -103,14 +103,14 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <returns>the rows found.</returns>
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
         /// <summary>
         /// It is responsible for inserting/updating the row.
         /// </summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
         /// <summary>
         /// Saves the whole list as one batched command.
@@ -119,7 +119,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // An empty list returns before any SQL is built.
             if (city.Count == 0) return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static void Delete(Library category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
         /// <summary>
         /// Deletes all Library rows that have the specified ids.
@@ -135,17 +135,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <param name="ids">Comma separated id values.</param>
         public static void Delete(String ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
 
-        #region class RefundAccess
+        #region class DALAccess
         /// <summary>
         /// Holds the SQL and reader mapping for Library. The private constructor keeps it
         /// static-only.
         /// </summary>
-        private sealed class RefundAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
+        private sealed class DALAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
         {
-            private RefundAccess() { }
+            private DALAccess() { }
             #region public access methods
             /// <summary>
             /// It is responsible for getting the only one Library instance based on 

@@ -11,7 +11,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 {
     /// <summary>
     /// Persistent licensed product record; all database work goes through the private nested
-    /// RefundAccess class.
+    /// DALAccess class.
     /// </summary>
     public sealed class Product : PersistentObject
     {
@@ -162,7 +162,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static Product GetByPrimaryKey(long primaryKey)
         {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         /// <summary>
@@ -170,23 +170,23 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
         #endregion
 
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         /// <summary>
@@ -196,31 +196,31 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             if (city.Count == 0)
                 return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
 
         public static void Delete(Product category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
         #endregion
 
-        #region Refund Access
+        #region DALAccess
         
         /// <summary>
         /// Contains methods for database access convinience.
         /// </summary>
-        private sealed class RefundAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
 
             #region Constructor
 
-            private RefundAccess() { }
+            private DALAccess() { }
 
             #endregion
 

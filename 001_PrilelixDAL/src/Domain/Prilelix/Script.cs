@@ -61,12 +61,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 		public static Script GetByPrimaryKey(long primaryKey)
 		{
-			return RefundAccess.GetByPrimaryKey(primaryKey);
+			return DALAccess.GetByPrimaryKey(primaryKey);
 		}
 
 		public static System.Collections.ArrayList GetBy(System.Collections.Generic.List<long> ids)
 		{
-			return RefundAccess.GetBy(ids);
+			return DALAccess.GetBy(ids);
 		}
 
         /// <summary>
@@ -118,31 +118,31 @@ namespace Prilelix.DAL.Domain.Prilelix
 			DataAccess.Common.FilterCollection filters,
 			System.Collections.ArrayList sortFields)
 		{
-			return RefundAccess.GetList(rows, filters, sortFields);
+			return DALAccess.GetList(rows, filters, sortFields);
 		}
 
 		public static System.Collections.ArrayList GetList(
 			DataAccess.Common.FilterCollection filters,
 			System.Collections.ArrayList sortFields)
 		{
-			return RefundAccess.GetList(filters, sortFields);
+			return DALAccess.GetList(filters, sortFields);
 		}
 
 		public static System.Collections.ArrayList GetList(DataAccess.Common.FilterCollection filters)
 		{
-			return RefundAccess.GetList(filters, null);
+			return DALAccess.GetList(filters, null);
 		}
 
         public static System.Collections.ArrayList GetListExecute(
     DataAccess.Common.FilterCollection filters,
     System.Collections.ArrayList sortFields)
         {
-            return RefundAccess.GetListExecute(filters, sortFields);
+            return DALAccess.GetListExecute(filters, sortFields);
         }
 
 		public void Save()
 		{
-			RefundAccess.Save(this);
+			DALAccess.Save(this);
 		}
 
 		public static void Save(System.Collections.ArrayList city)
@@ -151,26 +151,26 @@ namespace Prilelix.DAL.Domain.Prilelix
             // database.
             if (city.Count == 0)
                 return;
-			RefundAccess.Save(city);
+			DALAccess.Save(city);
 		}
 
 		public static void Delete(Script category)
 		{
-			RefundAccess.Delete(category);
+			DALAccess.Delete(category);
 		}
 
 		public static void Delete(string ids)
 		{
-			RefundAccess.Delete(ids);
+			DALAccess.Delete(ids);
 		}
 
 		#region Private helper classes
 
-		#region	RefundAccess
+		#region	DALAccess
 
-		private sealed class RefundAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
+		private sealed class DALAccess : global::Prilelix.DAL.DataAccess.SqlAccess.AccessBase
 		{
-			private RefundAccess()
+			private DALAccess()
 			{
 			}
 
@@ -188,7 +188,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetBySql(
 					PC.Script.Id, primaryKey);
 				Script buttonStatus =
-					Script.RefundAccess.ExecuteGetCommand(create, sql, false) as Script;
+					Script.DALAccess.ExecuteGetCommand(create, sql, false) as Script;
 				return buttonStatus;
 			}
 
@@ -202,7 +202,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 				}
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetListBySql(
 					PC.Script.Id, ids);
-				return Script.RefundAccess.ExecuteGetListCommand(create, sql);
+				return Script.DALAccess.ExecuteGetListCommand(create, sql);
 			}
 
 
@@ -267,7 +267,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 					sql = MySqlBuilder.BuildUpdateSql(appointment);
 				}
 
-				Script.RefundAccess.ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+				Script.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
 			}
 
 			/// <summary>
@@ -291,7 +291,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 					sb.Append("\n");
 				}
 
-				Script.RefundAccess.ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
+				Script.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
 			}
 
 			public static void Delete(Script appointment)
@@ -299,7 +299,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildDestroyPersistentObjectSql(
 					PC.Script.Id, appointment.PrimaryKey);
 
-				Script.RefundAccess.ExecuteDeleteCommand(sql);
+				Script.DALAccess.ExecuteDeleteCommand(sql);
 			}
 
 			public static void Delete(string ids)
@@ -310,7 +310,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 					return;
 				string sql = "DELETE " + PC.Script.TableName + " WHERE Id IN (" + ToIdList(ids) + ")";
 
-				Script.RefundAccess.ExecuteDeleteCommand(sql);
+				Script.DALAccess.ExecuteDeleteCommand(sql);
 			}
 
 			#region Private helper methods

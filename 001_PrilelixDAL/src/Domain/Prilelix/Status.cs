@@ -20,12 +20,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public static Status GetByPrimaryKey(long primaryKey)
         {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
         
 
@@ -78,17 +78,17 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
 
         public static ArrayList GetListBy(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetListBy(filters, sortFields);
+            return DALAccess.GetListBy(filters, sortFields);
         }
 
         #endregion
@@ -97,7 +97,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
         
         public static void Save(ArrayList city)
@@ -108,18 +108,18 @@ namespace Prilelix.DAL.Domain.Prilelix
                 return;
             }
 
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
 
         public static void Delete(Status category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
 
         public static void Delete(string ids)
         {
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
 
 
@@ -210,7 +210,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
         }
 
-        private sealed class RefundAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
             /// <summary>
             /// The delegates are created once and reused by every query and save call.
@@ -218,7 +218,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             private static readonly CreateDelegate create = new CreateDelegate(Create);
             private static readonly SaveDelegate save = new SaveDelegate(Save);
 
-            private RefundAccess() { }
+            private DALAccess() { }
 
             public static Status GetByPrimaryKey(long primaryKey)
             {

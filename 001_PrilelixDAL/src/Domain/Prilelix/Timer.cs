@@ -10,7 +10,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 	using System.Collections.Generic;
 
 	/// <summary>
-	/// A scheduled on/off timer for a product. Data access is done through the nested RefundAccess
+	/// A scheduled on/off timer for a product. Data access is done through the nested DALAccess
 	/// class.
 	/// </summary>
 	public sealed class Timer : PersistentObject
@@ -165,12 +165,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 		public static Timer GetByPrimaryKey(long primaryKey)
 		{
-			return RefundAccess.GetByPrimaryKey(primaryKey);
+			return DALAccess.GetByPrimaryKey(primaryKey);
 		}
 
 		public static ArrayList GetBy(List<long> ids)
 		{
-			return RefundAccess.GetBy(ids);
+			return DALAccess.GetBy(ids);
 		}
 
 		/// <summary>
@@ -218,17 +218,17 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 		public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
 		{
-			return RefundAccess.GetList(rows, filters, sortFields);
+			return DALAccess.GetList(rows, filters, sortFields);
 		}
 
 		public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
 		{
-			return RefundAccess.GetList(filters, sortFields);
+			return DALAccess.GetList(filters, sortFields);
 		}
 
 		public void Save()
 		{
-			RefundAccess.Save(this);
+			DALAccess.Save(this);
 		}
 
 		public static void Save(ArrayList city)
@@ -237,23 +237,23 @@ namespace Prilelix.DAL.Domain.Prilelix
 			if (city.Count == 0)
 				return;
 
-			RefundAccess.Save(city);
+			DALAccess.Save(city);
 		}
 
 		public static void Delete(Timer category)
 		{
-			RefundAccess.Delete(category);
+			DALAccess.Delete(category);
 		}
 
 		public static void Delete(string ids)
 		{
-			RefundAccess.Delete(ids);
+			DALAccess.Delete(ids);
 		}
 		#endregion
 
-		private sealed class RefundAccess : AccessBase
+		private sealed class DALAccess : AccessBase
 		{	
-			private RefundAccess()
+			private DALAccess()
 			{
 			}
 

@@ -171,7 +171,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         ///</summary>
         public static User GetByPrimaryKey(long primaryKey)
         {
-            return RefundAccess.GetByPrimaryKey(primaryKey);
+            return DALAccess.GetByPrimaryKey(primaryKey);
         }
 
         #endregion
@@ -185,7 +185,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static ArrayList GetBy(List<long> ids)
         {
-            return RefundAccess.GetBy(ids);
+            return DALAccess.GetBy(ids);
         }
 
         #endregion
@@ -281,17 +281,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         ///
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(rows, filters, sortFields);
+            return DALAccess.GetList(rows, filters, sortFields);
         }
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
         {
-            return RefundAccess.GetList(filters, sortFields);
+            return DALAccess.GetList(filters, sortFields);
         }
 
         public static ArrayList GetListJoin(FilterCollection filters)
         {
-            return RefundAccess.GetListJoin(filters);
+            return DALAccess.GetListJoin(filters);
         }
 
         #endregion
@@ -303,7 +303,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         ///</summary>
         public void Save()
         {
-            RefundAccess.Save(this);
+            DALAccess.Save(this);
         }
 
         ///<summary>
@@ -314,7 +314,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             // An empty list returns at once, so no empty batch is sent.
             if (city.Count == 0)
                 return;
-            RefundAccess.Save(city);
+            DALAccess.Save(city);
         }
         #endregion
 
@@ -326,7 +326,7 @@ namespace Prilelix.DAL.Domain.Prilelix
         ///
         public static void Delete(User category)
         {
-            RefundAccess.Delete(category);
+            DALAccess.Delete(category);
         }
 
         ///<summary>
@@ -336,24 +336,24 @@ namespace Prilelix.DAL.Domain.Prilelix
         {
             // The string is a comma-separated list of ids; parts that do not parse are dropped,
             // and if none parse nothing is deleted.
-            RefundAccess.Delete(ids);
+            DALAccess.Delete(ids);
         }
 
         #endregion
 
-        #region Nested RefundAccess sealed class
+        #region Nested DALAccess sealed class
 
         /// <summary>
         /// Data access for User rows: maps reader rows into User objects through the create
         /// delegate and writes back new keys through the save delegate.
         /// </summary>
-        private sealed class RefundAccess : AccessBase
+        private sealed class DALAccess : AccessBase
         {
             private static readonly CreateDelegate create = new CreateDelegate(Create);
 
             private static readonly SaveDelegate save = new SaveDelegate(Save);
 
-            private RefundAccess()
+            private DALAccess()
             {
             }
 

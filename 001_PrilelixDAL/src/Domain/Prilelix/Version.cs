@@ -90,12 +90,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 		#region Public methods
         public static Version GetByPrimaryKey(long primaryKey)
 		{
-			return RefundAccess.GetByPrimaryKey(primaryKey);
+			return DALAccess.GetByPrimaryKey(primaryKey);
 		}
 
         public static ArrayList GetBy(System.Collections.Generic.List<long> ids)
 		{
-			return RefundAccess.GetBy(ids);
+			return DALAccess.GetBy(ids);
 		}
 
         /// <summary>
@@ -103,17 +103,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// </summary>
         public static ArrayList GetList(int rows, FilterCollection filters, ArrayList sortFields)
 		{
-			return RefundAccess.GetList(rows, filters, sortFields);
+			return DALAccess.GetList(rows, filters, sortFields);
 		}
 
         public static ArrayList GetList(FilterCollection filters, ArrayList sortFields)
 		{
-			return RefundAccess.GetList(filters, sortFields);
+			return DALAccess.GetList(filters, sortFields);
 		}
 
 		public void Save()
 		{
-			RefundAccess.Save(this);
+			DALAccess.Save(this);
 		}
 
 		public static void Save(ArrayList city)
@@ -122,12 +122,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 			if (city.Count == 0)
 				return;
 
-			RefundAccess.Save(city);
+			DALAccess.Save(city);
 		}
 
         public static void Delete(Version category)
 		{
-			RefundAccess.Delete(category);
+			DALAccess.Delete(category);
 		}
 
 		/// <summary>
@@ -135,18 +135,18 @@ namespace Prilelix.DAL.Domain.Prilelix
 		/// </summary>
 		public static void Delete(string ids)
 		{
-			RefundAccess.Delete(ids);
+			DALAccess.Delete(ids);
 		}
 		#endregion //Public methods
 
-		#region RefundAccess class
+		#region DALAccess class
 		/// <summary>
 		/// Holds the SQL building and row mapping for Version; the private constructor allows only
 		/// static use.
 		/// </summary>
-		private sealed class RefundAccess : AccessBase
+		private sealed class DALAccess : AccessBase
 		{
-			private RefundAccess()
+			private DALAccess()
 			{
 			}
 
@@ -401,6 +401,6 @@ namespace Prilelix.DAL.Domain.Prilelix
         	}
 		#endregion //Private methods
 		}
-		#endregion //RefundAccess class
+		#endregion //DALAccess class
 	}
 }

@@ -287,21 +287,21 @@ namespace Prilelix.DAL.Domain.Prilelix
             DALAccess.Save(this);
         }
 
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
         #endregion
 
         #region Delete Methods
 
-        public static void Delete(Account category)
+        public static void Delete(Account account)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(account);
         }
 
         public static void Delete(string ids)
@@ -394,15 +394,15 @@ namespace Prilelix.DAL.Domain.Prilelix
             public static void Save(ArrayList list)
             {
                 StringBuilder sqlAll = new StringBuilder();
-                foreach (Account category in list)
+                foreach (Account account in list)
                 {
-                    if (category.primaryKey == 0)
+                    if (account.primaryKey == 0)
                     {
-                        sqlAll.Append(MySqlBuilder.BuildInsertSql(category));
+                        sqlAll.Append(MySqlBuilder.BuildInsertSql(account));
                     }
                     else
                     {
-                        sqlAll.Append(MySqlBuilder.BuildUpdateSql(category));
+                        sqlAll.Append(MySqlBuilder.BuildUpdateSql(account));
                     }
                     sqlAll.Append("\n");
                 }

@@ -108,20 +108,20 @@ namespace Prilelix.DAL.Domain.Prilelix
         }
 
         /// <summary>Saves the Alarm objects.</summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // Returns early on an empty list so the batch save never runs an empty command text.
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
         #endregion
         #region Delete
-        public static void Delete(Alarm category)
+        public static void Delete(Alarm alarm)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(alarm);
         }
 
         public static void Delete(string ids)
@@ -181,24 +181,24 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
             #region Save
 
-            public static void Save(Alarm appointment)
+            public static void Save(Alarm alarm)
             {
                 string cmdText;
 
                 // A zero primaryKey means the row has never been inserted, and any other value is
                 // taken as an existing row to update.
-                if (appointment.primaryKey == 0)
+                if (alarm.primaryKey == 0)
                 {
-                    cmdText = MySqlBuilder.BuildInsertSql(appointment);
+                    cmdText = MySqlBuilder.BuildInsertSql(alarm);
                 }
                 else
                 {
-                    cmdText = MySqlBuilder.BuildUpdateSql(appointment);
+                    cmdText = MySqlBuilder.BuildUpdateSql(alarm);
                 }
 
                 // The insert or update and its trailing select run as one command, and the save
                 // delegate reads the key back from the returned row.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, cmdText);
+                ExecuteInsertOrUpdateOnSameCommand(save, alarm, cmdText);
             }
 
             public static void Save(ArrayList list)
@@ -225,9 +225,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
             #region Delete
 
-            public static void Delete(Alarm appointment)
+            public static void Delete(Alarm alarm)
             {
-                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Alarm.Id, appointment.PrimaryKey);
+                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Alarm.Id, alarm.PrimaryKey);
                 ExecuteDeleteCommand(cmdText);
             }
 
@@ -279,22 +279,22 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // The Id column is read without a null check, so it must never be DBNull.
                 long primaryKey = reader.GetInt64(primaryKeyOrd);
 
-                Alarm city = new Alarm(primaryKey);
+                Alarm alarm = new Alarm(primaryKey);
                 // A DBNull column leaves the field at its default: an empty string for text, and
                 // zero for CameraId.
                 if (!reader.IsDBNull(strProductIdOrd))
                 {
-                    city.ProductCode = reader.GetString(strProductIdOrd);
+                    alarm.ProductCode = reader.GetString(strProductIdOrd);
                 }
                 if (!reader.IsDBNull(strCommandOrd))
                 {
-                    city.Command = reader.GetString(strCommandOrd);
+                    alarm.Command = reader.GetString(strCommandOrd);
                 }
                 if (!reader.IsDBNull(strCameraIdOrd))
                 {
-                    city.CameraId = reader.GetInt32(strCameraIdOrd);
+                    alarm.CameraId = reader.GetInt32(strCameraIdOrd);
                 }
-                return city;
+                return alarm;
             }
 
             // There are no columns apart from the primary key columns that needs to be updated

@@ -100,20 +100,20 @@ namespace Prilelix.DAL.Domain.Prilelix
         }
 
         /// <summary>Saves the AlarmDetail objects.</summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // Returns early on an empty list so the batch save never runs an empty command text.
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
         #endregion
         #region Delete
-        public static void Delete(AlarmDetail category)
+        public static void Delete(AlarmDetail alarmDetail)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(alarmDetail);
         }
 
         public static void Delete(string ids)
@@ -173,24 +173,24 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
             #region Save
 
-            public static void Save(AlarmDetail appointment)
+            public static void Save(AlarmDetail alarmDetail)
             {
                 string cmdText;
 
                 // A zero primaryKey means insert, and any other value means update of an existing
                 // row.
-                if (appointment.primaryKey == 0)
+                if (alarmDetail.primaryKey == 0)
                 {
-                    cmdText = MySqlBuilder.BuildInsertSql(appointment);
+                    cmdText = MySqlBuilder.BuildInsertSql(alarmDetail);
                 }
                 else
                 {
-                    cmdText = MySqlBuilder.BuildUpdateSql(appointment);
+                    cmdText = MySqlBuilder.BuildUpdateSql(alarmDetail);
                 }
 
                 // The insert or update and its trailing select run as one command, and the save
                 // delegate reads the key back from the returned row.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, cmdText);
+                ExecuteInsertOrUpdateOnSameCommand(save, alarmDetail, cmdText);
             }
 
             public static void Save(ArrayList list)
@@ -215,9 +215,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
             #region Delete
 
-            public static void Delete(AlarmDetail appointment)
+            public static void Delete(AlarmDetail alarmDetail)
             {
-                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.AlarmDetail.Id, appointment.PrimaryKey);
+                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.AlarmDetail.Id, alarmDetail.PrimaryKey);
                 ExecuteDeleteCommand(cmdText);
             }
 
@@ -265,17 +265,17 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 long primaryKey = reader.GetInt64(primaryKeyOrd);
 
-                AlarmDetail city = new AlarmDetail(primaryKey);
+                AlarmDetail alarmDetail = new AlarmDetail(primaryKey);
                 // A DBNull link column leaves the value at zero.
                 if (!reader.IsDBNull(strButtonProductIdOrd))
                 {
-                    city.ButtonProductId = reader.GetInt64(strButtonProductIdOrd);
+                    alarmDetail.ButtonProductId = reader.GetInt64(strButtonProductIdOrd);
                 }
                 if (!reader.IsDBNull(strAlarmIdOrd))
                 {
-                    city.AlarmId = reader.GetInt64(strAlarmIdOrd);
+                    alarmDetail.AlarmId = reader.GetInt64(strAlarmIdOrd);
                 }
-                return city;
+                return alarmDetail;
             }
 
             // There are no columns apart from the primary key columns that needs to be updated

@@ -204,10 +204,10 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// Returns early on an empty list so no empty batch is sent. A null list throws on Count.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
-            if (city.Count == 0) return;
-            DALAccess.Save(city);
+            if (list.Count == 0) return;
+            DALAccess.Save(list);
         }
 
         #endregion
@@ -217,9 +217,9 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// Deletes the row whose Id equals the button's PrimaryKey.
         /// </summary>
-        public static void Delete(Button category)
+        public static void Delete(Button button)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(button);
         }
 
         /// <summary>
@@ -326,21 +326,21 @@ namespace Prilelix.DAL.Domain.Prilelix
                 return ExecuteGetListCommand(create, sql);
             }
 
-            public static void Save(Button appointment)
+            public static void Save(Button button)
             {
                 string sql;
 
                 // A primaryKey of 0 marks a button that has not been stored yet, so it gets an
                 // INSERT. Any other value gets an UPDATE of that row.
-                if (appointment.primaryKey == 0)
+                if (button.primaryKey == 0)
                 {
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                    sql = MySqlBuilder.BuildInsertSql(button);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(button);
                 }
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, button, sql);
             }
 
             /// <summary>
@@ -350,24 +350,24 @@ namespace Prilelix.DAL.Domain.Prilelix
             public static void Save(ArrayList list)
             {
                 StringBuilder sb = new StringBuilder();
-                foreach (Button refund in list)
+                foreach (Button button in list)
                 {
-                    if (refund.primaryKey == 0)
+                    if (button.primaryKey == 0)
                     {
-                        sb.Append(MySqlBuilder.BuildInsertSql(refund));
+                        sb.Append(MySqlBuilder.BuildInsertSql(button));
                     }
                     else
                     {
-                        sb.Append(MySqlBuilder.BuildUpdateSql(refund));
+                        sb.Append(MySqlBuilder.BuildUpdateSql(button));
                     }
                     sb.Append("\n");
                 }
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
             }
 
-            public static void Delete(Button appointment)
+            public static void Delete(Button button)
             {
-                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Button.Id, appointment.PrimaryKey);
+                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Button.Id, button.PrimaryKey);
                 ExecuteDeleteCommand(sql);
             }
 

@@ -67,41 +67,41 @@ namespace Prilelix.DAL.Domain.Prilelix
             // row. The table is keyed by library primary key, and a key missing from it gives
             // null.
             Hashtable libraries = new Hashtable();
-            List<long> cityIds = new List<long>();
+            List<long> libraryIds = new List<long>();
             for (int i = 0; i < list.Count; i++)
             {
-                ButtonLibrary category = (ButtonLibrary)list[i];
-                if (category.Library != null)
+                ButtonLibrary buttonLibrary = (ButtonLibrary)list[i];
+                if (buttonLibrary.Library != null)
                 {
                     // Libraries already attached to rows go into the table first, so their keys
                     // are known before the query results are added.
-                    libraries[category.Library.PrimaryKey] = category.Library;
+                    libraries[buttonLibrary.Library.PrimaryKey] = buttonLibrary.Library;
                 }
                 // Every LibraryId is collected, including zeros, duplicates and ids whose Library
                 // is already set. All of them reach GetBy.
-                cityIds.Add(category.LibraryId);
+                libraryIds.Add(buttonLibrary.LibraryId);
             }
-            ArrayList transports = new ArrayList();
+            ArrayList loadedLibraries = new ArrayList();
             // An empty id list returns an empty ArrayList from GetBy without a database round
             // trip.
-            transports = global::Prilelix.DAL.Domain.Prilelix.Library.GetBy(cityIds);
-            for (int i = 0; i < transports.Count; i++)
+            loadedLibraries = global::Prilelix.DAL.Domain.Prilelix.Library.GetBy(libraryIds);
+            for (int i = 0; i < loadedLibraries.Count; i++)
             {
-                Library city = (Library)transports[i];
+                Library library = (Library)loadedLibraries[i];
                 // A fetched row replaces any attached instance with the same key in the table.
                 // That only matters for the rows filled below, because rows that already hold a
                 // Library are left alone.
-                libraries[city.PrimaryKey] = city;
+                libraries[library.PrimaryKey] = library;
             }
             for (int i = 0; i < list.Count; i++)
             {
-                ButtonLibrary category = (ButtonLibrary)list[i];
+                ButtonLibrary buttonLibrary = (ButtonLibrary)list[i];
                 // Only rows with a nonzero LibraryId and no Library are filled. An id with no
                 // matching row leaves Library null, because the Hashtable indexer returns null for
                 // a missing key.
-                if (category.LibraryId != 0 && category.Library == null)
+                if (buttonLibrary.LibraryId != 0 && buttonLibrary.Library == null)
                 {
-                    category.Library = (Library)libraries[category.LibraryId];
+                    buttonLibrary.Library = (Library)libraries[buttonLibrary.LibraryId];
                 }
             }
         }
@@ -169,19 +169,19 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// Saves the whole list as one batched command.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty list returns before any SQL is built, so no empty command is executed.
-            if (city.Count == 0) return;
-            DALAccess.Save(city);
+            if (list.Count == 0) return;
+            DALAccess.Save(list);
         }
 
         /// <summary>
         /// It is responsible for deleting the row.
         /// </summary>
-        public static void Delete(ButtonLibrary category)
+        public static void Delete(ButtonLibrary buttonLibrary)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(buttonLibrary);
         }
         /// <summary>
         /// Deletes all ButtonLibrary rows that have the specified ids.
@@ -265,31 +265,31 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// It is responsible for inserting/updating the ButtonLibrary.
             /// </summary>
-            /// <param name="appointment">ButtonLibrary to be saved.</param>
-            public static void Save(ButtonLibrary appointment)
+            /// <param name="buttonLibrary">ButtonLibrary to be saved.</param>
+            public static void Save(ButtonLibrary buttonLibrary)
             {
                 String sql;
                 // A primary key of 0 means not yet stored, so an INSERT is built. Any other key
                 // updates that row.
-                if (appointment.primaryKey == 0)
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                if (buttonLibrary.primaryKey == 0)
+                    sql = MySqlBuilder.BuildInsertSql(buttonLibrary);
                 else
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(buttonLibrary);
                 // The save handler reads the Id selected back by the statement and writes it into
                 // primaryKey. After an insert the object carries its new key.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, buttonLibrary, sql);
             }
             public static void Save(ArrayList list)
             {
                 // Each object adds one statement, separated by a newline, and the batch runs as
                 // one command. Inserts and updates can be mixed in the same list.
                 StringBuilder sql = new StringBuilder();
-                foreach (ButtonLibrary appointment in list)
+                foreach (ButtonLibrary buttonLibrary in list)
                 {
-                    if (appointment.primaryKey == 0)
-                        sql.Append(MySqlBuilder.BuildInsertSql(appointment));
+                    if (buttonLibrary.primaryKey == 0)
+                        sql.Append(MySqlBuilder.BuildInsertSql(buttonLibrary));
                     else
-                        sql.Append(MySqlBuilder.BuildUpdateSql(appointment));
+                        sql.Append(MySqlBuilder.BuildUpdateSql(buttonLibrary));
                     sql.Append("\n");
                 }
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
@@ -298,10 +298,10 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// It is responsible for deleting the ButtonLibrary.
             /// </summary>
-            /// <param name="appointment">ButtonLibrary to be deleted.</param>
-            public static void Delete(ButtonLibrary appointment)
+            /// <param name="buttonLibrary">ButtonLibrary to be deleted.</param>
+            public static void Delete(ButtonLibrary buttonLibrary)
             {
-                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonLibrary.Id, appointment.PrimaryKey);
+                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonLibrary.Id, buttonLibrary.PrimaryKey);
                 ExecuteDeleteCommand(sql);
             }
 

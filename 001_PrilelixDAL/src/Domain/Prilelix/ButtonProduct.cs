@@ -301,21 +301,21 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// An empty list returns early, so no empty batch is sent to the database.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
 
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
         #endregion
 
         #region delete
-        public static void Delete(ButtonProduct category)
+        public static void Delete(ButtonProduct buttonProduct)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(buttonProduct);
         }
 
         public static void Delete(string ids)
@@ -416,23 +416,23 @@ namespace Prilelix.DAL.Domain.Prilelix
             }
             #endregion
 
-            public static void Save(ButtonProduct airFare)
+            public static void Save(ButtonProduct buttonProduct)
             {
                 string sql;
                 // The key decides the statement. A key of 0 builds an INSERT, and any other key
                 // builds an UPDATE of the row with that Id.
-                if (airFare.primaryKey == 0)
+                if (buttonProduct.primaryKey == 0)
                 {
-                    sql = MySqlBuilder.BuildInsertSql(airFare);
+                    sql = MySqlBuilder.BuildInsertSql(buttonProduct);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(airFare);
+                    sql = MySqlBuilder.BuildUpdateSql(buttonProduct);
                 }
 
                 // The built SQL ends with a select of the Id column. The save delegate reads that
                 // Id back and stores it as the object's primary key.
-                ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, buttonProduct, sql);
             }
 
             /// <summary>
@@ -444,15 +444,15 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 StringBuilder sb = new StringBuilder();
 
-                foreach (ButtonProduct city in list)
+                foreach (ButtonProduct buttonProduct in list)
                 {
-                    if (city.primaryKey == 0)
+                    if (buttonProduct.primaryKey == 0)
                     {
-                        sb.Append(MySqlBuilder.BuildInsertSql(city));
+                        sb.Append(MySqlBuilder.BuildInsertSql(buttonProduct));
                     }
                     else
                     {
-                        sb.Append(MySqlBuilder.BuildUpdateSql(city));
+                        sb.Append(MySqlBuilder.BuildUpdateSql(buttonProduct));
                     }
 
                     sb.Append("\n");
@@ -463,9 +463,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
 
             #region delete
-            public static void Delete(ButtonProduct airFare)
+            public static void Delete(ButtonProduct buttonProduct)
             {
-                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonProduct.Id, airFare.PrimaryKey);
+                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonProduct.Id, buttonProduct.PrimaryKey);
 
                 ExecuteDeleteCommand(sql);
             }

@@ -201,19 +201,19 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// Saves a list of ButtonRoom objects in one batch. Every item must be a ButtonRoom,
         /// because the batch loop casts each one.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty list returns early so that no empty batch is sent.
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
 
-        public static void Delete(ButtonRoom category)
+        public static void Delete(ButtonRoom buttonRoom)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(buttonRoom);
         }
 
         /// <summary>
@@ -299,22 +299,22 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
 
             #region Save Methods
-            public static void Save(ButtonRoom airFare) 
+            public static void Save(ButtonRoom buttonRoom) 
             {
                 //Build an insert or update sql according to whether it is a new object
                 string sql;
                 // A primaryKey of 0 means the row is new and needs an INSERT. Any other key
                 // updates that row.
-                if (airFare.primaryKey == 0)
+                if (buttonRoom.primaryKey == 0)
                 {
-                    sql = MySqlBuilder.BuildInsertSql(airFare);
+                    sql = MySqlBuilder.BuildInsertSql(buttonRoom);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(airFare);
+                    sql = MySqlBuilder.BuildUpdateSql(buttonRoom);
                 }
 
-                ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, buttonRoom, sql);
             }
 
             /// <summary>
@@ -346,9 +346,9 @@ namespace Prilelix.DAL.Domain.Prilelix
             #endregion
 
             #region Delete Methods
-            public static void Delete(ButtonRoom airFare) 
+            public static void Delete(ButtonRoom buttonRoom) 
             {
-                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonRoom.Id, airFare.PrimaryKey);
+                string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ButtonRoom.Id, buttonRoom.PrimaryKey);
                 ExecuteDeleteCommand(sql);
             }
 

@@ -130,21 +130,21 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// An empty list returns early so no empty command text is sent.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
-            if(city.Count == 0)
+            if(list.Count == 0)
             {
                 return ;
             }
-            Camera.DALAccess.Save(city);
+            Camera.DALAccess.Save(list);
         }
         
         /// <summary>
         /// Removes the row for this camera's key from the table.
         /// </summary>
-        public static void Delete( Camera category ) 
+        public static void Delete( Camera camera ) 
         {
-            Camera.DALAccess.Delete( category );
+            Camera.DALAccess.Delete( camera );
         }
 
         /// <summary>
@@ -218,21 +218,21 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// A primary key of 0 marks a camera that has never been stored, so it gets an INSERT.
             /// Any other key gets an UPDATE of that row.
             /// </summary>
-            public static void Save( Camera appointment ) 
+            public static void Save( Camera camera ) 
             {
                 string sql;
-                if( appointment.primaryKey == 0 ) 
+                if( camera.primaryKey == 0 ) 
                 {
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                    sql = MySqlBuilder.BuildInsertSql(camera);
                 } 
                 else 
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(camera);
                 }
 
                 // The save delegate reads back the Id selected after the statement and writes it
                 // into primaryKey, which is how a new camera learns its key.
-                ExecuteInsertOrUpdateOnSameCommand( save, appointment, sql );
+                ExecuteInsertOrUpdateOnSameCommand( save, camera, sql );
             }
 
             /// <summary>
@@ -260,11 +260,11 @@ namespace Prilelix.DAL.Domain.Prilelix
             }
             #endregion
 	
-			public static void Delete(Camera appointment)
+			public static void Delete(Camera camera)
 			{
 				// Deletes by the camera's own key. For a camera that was never saved this key is
 				// 0.
-				string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql( PC.Camera.Id, appointment.PrimaryKey );
+				string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql( PC.Camera.Id, camera.PrimaryKey );
 				ExecuteDeleteCommand( sql );
             }
 

@@ -151,22 +151,22 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 保存ArrayList中Floor的集合
             /// </summary>
-            /// <param name="city"></param>
-            public static void Save(ArrayList city)
+            /// <param name="list"></param>
+            public static void Save(ArrayList list)
             {
                 // An empty list returns at once, so no blank batch command is sent to the
                 // database.
-                if (city.Count == 0){return;}
-                DALAccess.Save(city);
+                if (list.Count == 0){return;}
+                DALAccess.Save(list);
             }
 
             /// <summary>
             /// 根据主键删除Floor对象
             /// </summary>
-            /// <param name="category"></param>
-            public static void Delete(Floor category)
+            /// <param name="floor"></param>
+            public static void Delete(Floor floor)
             {
-                DALAccess.Delete(category);
+                DALAccess.Delete(floor);
             }
 
             /// <summary>
@@ -269,23 +269,23 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 保存Floor的一系列静态方法相关的代码(插入和更新)
             /// </summary>
-            /// <param name="airFare">Floor</param>
-            internal static void Save(Floor airFare)
+            /// <param name="floor">Floor</param>
+            internal static void Save(Floor floor)
             {
                 string sql_command;
                 
                 // Zero marks a record that has not been stored yet. Any other value makes this an
                 // update of that Id.
-                if (airFare.primaryKey == 0)
+                if (floor.primaryKey == 0)
                 {
-                    sql_command = MySqlBuilder.BuildInsertSql(airFare);
+                    sql_command = MySqlBuilder.BuildInsertSql(floor);
                 }
                 else
                 {
-                    sql_command = MySqlBuilder.BuildUpdateSql(airFare);
+                    sql_command = MySqlBuilder.BuildUpdateSql(floor);
                 }
                 
-                ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql_command);
+                ExecuteInsertOrUpdateOnSameCommand(save, floor, sql_command);
 
             }
 
@@ -318,11 +318,11 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 根据主键删除一个Floor
             /// </summary>
-            /// <param name="airFare">Floor</param>
-            internal static void Delete(Floor airFare)
+            /// <param name="floor">Floor</param>
+            internal static void Delete(Floor floor)
             {
                 //Sql语句 
-                string sql_command = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Floor.Id, airFare.PrimaryKey);
+                string sql_command = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Floor.Id, floor.PrimaryKey);
 
                 ExecuteDeleteCommand(sql_command);
 

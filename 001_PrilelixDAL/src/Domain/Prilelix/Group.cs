@@ -48,15 +48,15 @@ public sealed class Group : PersistentObject {
 	/// <summary>
 	/// An empty list returns at once, so no empty batch is sent.
 	/// </summary>
-	public static void Save(ArrayList city) {
-		if (city.Count == 0) {
+	public static void Save(ArrayList list) {
+		if (list.Count == 0) {
 			return;
 		}
-		DALAccess.Save(city);
+		DALAccess.Save(list);
 	}
 
-	public static void Delete(Group category) {
-		DALAccess.Delete(category);
+	public static void Delete(Group group) {
+		DALAccess.Delete(group);
 	}
 
 	/// <summary>
@@ -136,14 +136,14 @@ public sealed class Group : PersistentObject {
 		/// <summary>
 		/// Key 0 means insert, any other key means update.
 		/// </summary>
-		public static void Save(Group airFare) {
+		public static void Save(Group group) {
 			string sql;
-			if (airFare.primaryKey == 0) {
-				sql = MySqlBuilder.BuildInsertSql(airFare);
+			if (group.primaryKey == 0) {
+				sql = MySqlBuilder.BuildInsertSql(group);
 			} else {
-				sql = MySqlBuilder.BuildUpdateSql(airFare);
+				sql = MySqlBuilder.BuildUpdateSql(group);
 			}
-			ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql);
+			ExecuteInsertOrUpdateOnSameCommand(save, group, sql);
 		}
 		/// <summary>
 		/// All rows go into one newline-separated batch, run as a single command.
@@ -160,8 +160,8 @@ public sealed class Group : PersistentObject {
 			}
 			ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
 		}
-		public static void Delete(Group airFare) {
-			string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Group.Id, airFare.PrimaryKey);
+		public static void Delete(Group group) {
+			string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Group.Id, group.PrimaryKey);
 			ExecuteDeleteCommand(sql);
 		}
 

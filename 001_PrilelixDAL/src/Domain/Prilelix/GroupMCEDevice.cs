@@ -64,15 +64,15 @@ public sealed class GroupMCEDevice : PersistentObject {
 	/// <summary>
 	/// An empty list returns at once, so no empty batch is sent.
 	/// </summary>
-	public static void Save(ArrayList city) {
-		if (city.Count == 0) {
+	public static void Save(ArrayList list) {
+		if (list.Count == 0) {
 			return;
 		}
-		DALAccess.Save(city);
+		DALAccess.Save(list);
 	}
 
-	public static void Delete(GroupMCEDevice category) {
-		DALAccess.Delete(category);
+	public static void Delete(GroupMCEDevice groupMCEDevice) {
+		DALAccess.Delete(groupMCEDevice);
 	}
 
 	/// <summary>
@@ -170,14 +170,14 @@ public sealed class GroupMCEDevice : PersistentObject {
 		/// Key 0 means insert, any other key means update; both run on one command so the returned
 		/// Id can be copied back.
 		/// </summary>
-		public static void Save(GroupMCEDevice airFare) {
+		public static void Save(GroupMCEDevice groupMCEDevice) {
 			string sql;
-			if (airFare.primaryKey == 0) {
-				sql = MySqlBuilder.BuildInsertSql(airFare);
+			if (groupMCEDevice.primaryKey == 0) {
+				sql = MySqlBuilder.BuildInsertSql(groupMCEDevice);
 			} else {
-				sql = MySqlBuilder.BuildUpdateSql(airFare);
+				sql = MySqlBuilder.BuildUpdateSql(groupMCEDevice);
 			}
-			ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql);
+			ExecuteInsertOrUpdateOnSameCommand(save, groupMCEDevice, sql);
 		}
 		/// <summary>
 		/// All rows go into one batch separated by newlines, so a list mixing new and stored
@@ -195,8 +195,8 @@ public sealed class GroupMCEDevice : PersistentObject {
 			}
 			ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
 		}
-		public static void Delete(GroupMCEDevice airFare) {
-			string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.GroupMCEDevice.Id, airFare.PrimaryKey);
+		public static void Delete(GroupMCEDevice groupMCEDevice) {
+			string sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.GroupMCEDevice.Id, groupMCEDevice.PrimaryKey);
 			ExecuteDeleteCommand(sql);
 		}
 

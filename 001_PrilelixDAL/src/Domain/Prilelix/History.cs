@@ -190,23 +190,23 @@ namespace Prilelix.DAL.Domain.Prilelix
                 return ExecuteGetListCommand(create, sql);
             }
 
-            public static void Save(History appointment)
+            public static void Save(History history)
             {
                 string sql;
-                if (appointment.primaryKey == 0)
+                if (history.primaryKey == 0)
                 {
                     // A primary key of 0 marks a record that has not been stored yet, so it is
                     // inserted; any other key updates the existing row.
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                    sql = MySqlBuilder.BuildInsertSql(history);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(history);
                 }
 
                 // The save delegate reads the Id returned by the trailing select and writes it
                 // back into primaryKey, so a new record gets its database key after saving.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, history, sql);
             }
 
             public static void Save(ArrayList list)
@@ -229,10 +229,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ExecuteInsertOrUpdateOnSameCommand(save, list, builder.ToString());
             }
 
-            public static void Delete(History appointment)
+            public static void Delete(History history)
             {
                 string sql =
-                    GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.History.Id, appointment.PrimaryKey);
+                    GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.History.Id, history.PrimaryKey);
                 ExecuteDeleteCommand(sql);
             }
             public static void Delete(string ids)
@@ -430,20 +430,20 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// 保存列表
         /// </summary>
-        /// <param name="city"></param>
-        public static void Save(ArrayList city)
+        /// <param name="list"></param>
+        public static void Save(ArrayList list)
         {
             // An empty list returns before any SQL is built, so no empty batch is executed.
-            if (city.Count == 0) return;
-            DALAccess.Save(city);
+            if (list.Count == 0) return;
+            DALAccess.Save(list);
         }
         /// <summary>
         /// 删除
         /// </summary>
-        /// <param name="category"></param>
-        public static void Delete(History category)
+        /// <param name="history"></param>
+        public static void Delete(History history)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(history);
         }
         /// <summary>
         /// 删除

@@ -115,19 +115,19 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// Saves the whole list as one batched command.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty list returns before any SQL is built.
-            if (city.Count == 0) return;
-            DALAccess.Save(city);
+            if (list.Count == 0) return;
+            DALAccess.Save(list);
         }
 
         /// <summary>
         /// It is responsible for deleting the row.
         /// </summary>
-        public static void Delete(Library category)
+        public static void Delete(Library library)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(library);
         }
         /// <summary>
         /// Deletes all Library rows that have the specified ids.
@@ -211,29 +211,29 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// It is responsible for inserting/updating the Library.
             /// </summary>
-            /// <param name="appointment">Library to be saved.</param>
-            public static void Save(Library appointment)
+            /// <param name="library">Library to be saved.</param>
+            public static void Save(Library library)
             {
                 String sql;
                 // A primary key of 0 selects the insert path. Any other key selects the update
                 // path.
-                if (appointment.primaryKey == 0)
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                if (library.primaryKey == 0)
+                    sql = MySqlBuilder.BuildInsertSql(library);
                 else
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(library);
                 // The save handler writes the selected-back Id into primaryKey.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, library, sql);
             }
             public static void Save(ArrayList list)
             {
                 // The statements are joined by newlines and run as a single command.
                 StringBuilder sql = new StringBuilder();
-                foreach (Library appointment in list)
+                foreach (Library library in list)
                 {
-                    if (appointment.primaryKey == 0)
-                        sql.Append(MySqlBuilder.BuildInsertSql(appointment));
+                    if (library.primaryKey == 0)
+                        sql.Append(MySqlBuilder.BuildInsertSql(library));
                     else
-                        sql.Append(MySqlBuilder.BuildUpdateSql(appointment));
+                        sql.Append(MySqlBuilder.BuildUpdateSql(library));
                     sql.Append("\n");
                 }
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
@@ -242,10 +242,10 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// It is responsible for deleting the Library.
             /// </summary>
-            /// <param name="appointment">Library to be deleted.</param>
-            public static void Delete(Library appointment)
+            /// <param name="library">Library to be deleted.</param>
+            public static void Delete(Library library)
             {
-                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Library.Id, appointment.PrimaryKey);
+                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Library.Id, library.PrimaryKey);
                 ExecuteDeleteCommand(sql);
             }
 

@@ -192,16 +192,16 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// Returns early on an empty list so no empty batch is sent to the database.
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
-            if (city.Count == 0)
+            if (list.Count == 0)
                 return;
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
 
-        public static void Delete(Product category)
+        public static void Delete(Product product)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(product);
         }
 
         public static void Delete(string ids)
@@ -277,15 +277,15 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// Key 0 means the row is new and is inserted. Any other key updates the existing row.
             /// The save delegate then copies the Id returned by the statement back into the object.
             /// </summary>
-            public static void Save(Product appointment)
+            public static void Save(Product product)
             {
                 string sql;
-                if (appointment.primaryKey == 0)
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                if (product.primaryKey == 0)
+                    sql = MySqlBuilder.BuildInsertSql(product);
                 else
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(product);
 
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, product, sql);
             }
 
             /// <summary>
@@ -306,9 +306,9 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
             }
 
-            public static void Delete(Product appointment)
+            public static void Delete(Product product)
             {
-                string cmd = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Product.Id, appointment.PrimaryKey);
+                string cmd = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Product.Id, product.PrimaryKey);
                 ExecuteDeleteCommand(cmd);
             }
 

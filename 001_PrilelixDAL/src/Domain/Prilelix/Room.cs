@@ -236,22 +236,22 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 保存ArrayList中Room的集合
             /// </summary>
-            /// <param name="city"></param>
-            public static void Save(ArrayList city)
+            /// <param name="list"></param>
+            public static void Save(ArrayList list)
             {
                 // An empty list returns at once, so no blank batch command is sent to the
                 // database.
-                if (city.Count == 0){return;}
-                DALAccess.Save(city);
+                if (list.Count == 0){return;}
+                DALAccess.Save(list);
             }
 
             /// <summary>
             /// 根据主键删除Room对象
             /// </summary>
-            /// <param name="category"></param>
-            public static void Delete(Room category)
+            /// <param name="room"></param>
+            public static void Delete(Room room)
             {
-                DALAccess.Delete(category);
+                DALAccess.Delete(room);
             }
 
             /// <summary>
@@ -371,23 +371,23 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 保存Room的一系列静态方法相关的代码(插入和更新)
             /// </summary>
-            /// <param name="airFare">Room</param>
-            internal static void Save(Room airFare)
+            /// <param name="room">Room</param>
+            internal static void Save(Room room)
             {
                 string sql_command;
                 
                 // Zero marks a record that has not been stored yet. Any other value makes this an
                 // update of that Id.
-                if (airFare.primaryKey == 0)
+                if (room.primaryKey == 0)
                 {
-                    sql_command = MySqlBuilder.BuildInsertSql(airFare);
+                    sql_command = MySqlBuilder.BuildInsertSql(room);
                 }
                 else
                 {
-                    sql_command = MySqlBuilder.BuildUpdateSql(airFare);
+                    sql_command = MySqlBuilder.BuildUpdateSql(room);
                 }
                 
-                ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql_command);
+                ExecuteInsertOrUpdateOnSameCommand(save, room, sql_command);
 
             }
 
@@ -421,11 +421,11 @@ namespace Prilelix.DAL.Domain.Prilelix
             /// <summary>
             /// 根据主键删除一个Room
             /// </summary>
-            /// <param name="airFare">Room</param>
-            internal static void Delete(Room airFare)
+            /// <param name="room">Room</param>
+            internal static void Delete(Room room)
             {
                 //Sql语句 
-                string sql_command = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Room.Id, airFare.PrimaryKey);
+                string sql_command = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Room.Id, room.PrimaryKey);
 
                 ExecuteDeleteCommand(sql_command);
 

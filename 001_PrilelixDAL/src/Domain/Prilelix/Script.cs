@@ -145,18 +145,18 @@ namespace Prilelix.DAL.Domain.Prilelix
 			DALAccess.Save(this);
 		}
 
-		public static void Save(System.Collections.ArrayList city)
+		public static void Save(System.Collections.ArrayList list)
 		{
             // An empty list returns before any SQL is built, so no empty batch reaches the
             // database.
-            if (city.Count == 0)
+            if (list.Count == 0)
                 return;
-			DALAccess.Save(city);
+			DALAccess.Save(list);
 		}
 
-		public static void Delete(Script category)
+		public static void Delete(Script script)
 		{
-			DALAccess.Delete(category);
+			DALAccess.Delete(script);
 		}
 
 		public static void Delete(string ids)
@@ -253,21 +253,21 @@ namespace Prilelix.DAL.Domain.Prilelix
 				return ExecuteGetListCommand(create, sql);
 			}
 
-			public static void Save(Script appointment)
+			public static void Save(Script script)
 			{
 				string sql;
 				// A zero primaryKey marks an object that has never been saved, so it gets an
 				// INSERT; any other key gets an UPDATE.
-				if (appointment.primaryKey == 0)
+				if (script.primaryKey == 0)
 				{
-					sql = MySqlBuilder.BuildInsertSql(appointment);
+					sql = MySqlBuilder.BuildInsertSql(script);
 				}
 				else
 				{
-					sql = MySqlBuilder.BuildUpdateSql(appointment);
+					sql = MySqlBuilder.BuildUpdateSql(script);
 				}
 
-				Script.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+				Script.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, script, sql);
 			}
 
 			/// <summary>
@@ -294,10 +294,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 				Script.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
 			}
 
-			public static void Delete(Script appointment)
+			public static void Delete(Script script)
 			{
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildDestroyPersistentObjectSql(
-					PC.Script.Id, appointment.PrimaryKey);
+					PC.Script.Id, script.PrimaryKey);
 
 				Script.DALAccess.ExecuteDeleteCommand(sql);
 			}

@@ -259,17 +259,17 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// <summary>
         /// 保存，insert or update
         /// </summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty batch returns early, so no command is built or sent.
-            if (city.Count == 0)
+            if (list.Count == 0)
                 return;
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
 
-        public static void Delete(ScriptGroup category)
+        public static void Delete(ScriptGroup scriptGroup)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(scriptGroup);
         }
 
         public static void Delete(string ids)
@@ -326,19 +326,19 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 
             //INSERT OR UPDATE
-            public static void Save(ScriptGroup airFare)
+            public static void Save(ScriptGroup scriptGroup)
             {
                 string cmdText = null;
                 // A primaryKey of 0 marks an object that has never been stored. It gets an INSERT,
                 // and every other value gets an UPDATE of that row.
-                if (airFare.primaryKey == 0)
-                    cmdText = MySqlBuilder.BuildInsertSql(airFare);
+                if (scriptGroup.primaryKey == 0)
+                    cmdText = MySqlBuilder.BuildInsertSql(scriptGroup);
                 else
-                    cmdText = MySqlBuilder.BuildUpdateSql(airFare);
+                    cmdText = MySqlBuilder.BuildUpdateSql(scriptGroup);
 
                 // The same command runs the statement and reads back the row id through the save
                 // delegate, so after an insert the object carries its new key.
-                ExecuteInsertOrUpdateOnSameCommand(save, airFare, cmdText);
+                ExecuteInsertOrUpdateOnSameCommand(save, scriptGroup, cmdText);
 
 
             }
@@ -366,10 +366,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sqlInsert.ToString());
             }
 
-            public static void Delete(ScriptGroup airFare)
+            public static void Delete(ScriptGroup scriptGroup)
             {
 
-                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ScriptGroup.Id, airFare.PrimaryKey);
+                string cmdText = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.ScriptGroup.Id, scriptGroup.PrimaryKey);
 
                 ExecuteDeleteCommand(cmdText);
             }

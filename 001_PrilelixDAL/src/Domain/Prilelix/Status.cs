@@ -100,20 +100,20 @@ namespace Prilelix.DAL.Domain.Prilelix
             DALAccess.Save(this);
         }
         
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty list returns early, so no empty batch reaches the database.
-            if (city.Count == 0)
+            if (list.Count == 0)
             {
                 return;
             }
 
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
 
-        public static void Delete(Status category)
+        public static void Delete(Status status)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(status);
         }
 
 
@@ -230,9 +230,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 string sql = GenericSqlBuilder.BuildGetBySql(PC.Status.Id, primaryKey);
 
-                Status orderRefund = ExecuteGetCommand(create, sql, false) as Status;
+                Status status = ExecuteGetCommand(create, sql, false) as Status;
 
-                return orderRefund;
+                return status;
             }
 
 
@@ -275,22 +275,22 @@ namespace Prilelix.DAL.Domain.Prilelix
                 return ExecuteGetListCommand(create, sql);
             }
 
-            public static void Save(Status appointment)
+            public static void Save(Status status)
             {
 
                 string sql;
                 // A primary key of zero marks a record that has never been stored. It gets an
                 // INSERT; any other key gets an UPDATE of that row.
-                if (appointment.primaryKey == 0)
+                if (status.primaryKey == 0)
                 {
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                    sql = MySqlBuilder.BuildInsertSql(status);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(status);
                 }  
 
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, status, sql);
             }
 
 
@@ -318,10 +318,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ExecuteInsertOrUpdateOnSameCommand(save, list, builder.ToString());
             }
 
-            public static void Delete(Status appointment)
+            public static void Delete(Status status)
             {
                 string sql =
-                    GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Status.Id, appointment.PrimaryKey);
+                    GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Status.Id, status.PrimaryKey);
 
                 ExecuteDeleteCommand(sql);
             }

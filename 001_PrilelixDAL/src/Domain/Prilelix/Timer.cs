@@ -231,18 +231,18 @@ namespace Prilelix.DAL.Domain.Prilelix
 			DALAccess.Save(this);
 		}
 
-		public static void Save(ArrayList city)
+		public static void Save(ArrayList list)
 		{
 			// An empty list returns early so no command with empty SQL text is run.
-			if (city.Count == 0)
+			if (list.Count == 0)
 				return;
 
-			DALAccess.Save(city);
+			DALAccess.Save(list);
 		}
 
-		public static void Delete(Timer category)
+		public static void Delete(Timer timer)
 		{
-			DALAccess.Delete(category);
+			DALAccess.Delete(timer);
 		}
 
 		public static void Delete(string ids)
@@ -302,22 +302,22 @@ namespace Prilelix.DAL.Domain.Prilelix
 				return ExecuteGetListCommand(create, strSql);
 			}
 
-			public static void Save(Timer appointment)
+			public static void Save(Timer timer)
 			{
 				string strSql = null;
 
 				// A zero key means the timer has never been stored, so an insert is built; any
 				// other key builds an update against that row.
-				if (appointment.primaryKey == 0)
+				if (timer.primaryKey == 0)
 				{
-					strSql = MySqlBuilder.BuildInsertSql(appointment);
+					strSql = MySqlBuilder.BuildInsertSql(timer);
 				}
 				else
 				{
-					strSql = MySqlBuilder.BuildUpdateSql(appointment);
+					strSql = MySqlBuilder.BuildUpdateSql(timer);
 				}
 								
-				ExecuteInsertOrUpdateOnSameCommand(save, appointment, strSql);
+				ExecuteInsertOrUpdateOnSameCommand(save, timer, strSql);
 			}
 
 			public static void Save(ArrayList list)
@@ -327,15 +327,15 @@ namespace Prilelix.DAL.Domain.Prilelix
 				// Every item must be a Timer; the foreach cast throws on anything else. Each
 				// statement goes on its own line, and all of them run as one command text, with
 				// the save callback keyed to the list.
-				foreach(Timer appointment in list)
+				foreach(Timer timer in list)
 				{
-					if (appointment.primaryKey == 0)
+					if (timer.primaryKey == 0)
 					{
-						sbSql.Append(MySqlBuilder.BuildInsertSql(appointment));
+						sbSql.Append(MySqlBuilder.BuildInsertSql(timer));
 					}
 					else
 					{
-						sbSql.Append(MySqlBuilder.BuildUpdateSql(appointment));
+						sbSql.Append(MySqlBuilder.BuildUpdateSql(timer));
 					}
 					sbSql.Append("\n");
 				}
@@ -343,11 +343,11 @@ namespace Prilelix.DAL.Domain.Prilelix
 				ExecuteInsertOrUpdateOnSameCommand(save, list, sbSql.ToString());
 			}
 
-			public new static void Delete(Timer appointment)
+			public new static void Delete(Timer timer)
 			{
 				// The row to remove is chosen by PrimaryKey, so a timer that was never saved, with
 				// key 0, matches no stored row.
-				string strSql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Timer.Id, appointment.PrimaryKey);
+				string strSql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Timer.Id, timer.PrimaryKey);
 				ExecuteDeleteCommand(strSql);
 			}
 
@@ -458,10 +458,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 			{
 				int ordId = reader.GetOrdinal(PC.Timer.Id.Alias);
 
-				Timer objAppointment = (Timer) obj;
+				Timer timer = (Timer) obj;
 
 				// Only primaryKey is set; the public Id property keeps whatever value it had.
-				objAppointment.primaryKey = reader.GetInt64(ordId);				
+				timer.primaryKey = reader.GetInt64(ordId);				
 			}
 			#endregion
 			private class MySqlBuilder : SqlBuilder

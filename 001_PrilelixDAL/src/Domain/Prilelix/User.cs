@@ -309,12 +309,12 @@ namespace Prilelix.DAL.Domain.Prilelix
         ///<summary>
         /// Save changes in persistent User instances
         ///</summary>
-        public static void Save(ArrayList city)
+        public static void Save(ArrayList list)
         {
             // An empty list returns at once, so no empty batch is sent.
-            if (city.Count == 0)
+            if (list.Count == 0)
                 return;
-            DALAccess.Save(city);
+            DALAccess.Save(list);
         }
         #endregion
 
@@ -324,9 +324,9 @@ namespace Prilelix.DAL.Domain.Prilelix
         /// Destroys a persistent User instance
         ///</summary>
         ///
-        public static void Delete(User category)
+        public static void Delete(User user)
         {
-            DALAccess.Delete(category);
+            DALAccess.Delete(user);
         }
 
         ///<summary>
@@ -403,22 +403,22 @@ namespace Prilelix.DAL.Domain.Prilelix
                 return ExecuteGetListCommand(create, sql);
             }
 
-            public static void Save(User appointment)
+            public static void Save(User user)
             {
                 String sql;
                 // Key 0 decides insert versus update; a User made with a non-zero key is always
                 // updated, even if no row holds that key.
-                if (appointment.primaryKey == 0)
+                if (user.primaryKey == 0)
                 {
-                    sql = MySqlBuilder.BuildInsertSql(appointment);
+                    sql = MySqlBuilder.BuildInsertSql(user);
                 }
                 else
                 {
-                    sql = MySqlBuilder.BuildUpdateSql(appointment);
+                    sql = MySqlBuilder.BuildUpdateSql(user);
                 }
                 // The insert statement ends with a select of the new Id, which the save delegate
                 // reads back into primaryKey.
-                ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+                ExecuteInsertOrUpdateOnSameCommand(save, user, sql);
             }
 
             public static void Save(ArrayList list)
@@ -426,24 +426,24 @@ namespace Prilelix.DAL.Domain.Prilelix
                 StringBuilder sb = new StringBuilder();
                 // Builds all statements into one batch, one per line, and runs it as a single
                 // command, in list order. Each element must be a User, or the foreach cast throws.
-                foreach (User appointment in list)
+                foreach (User user in list)
                 {
-                    if (appointment.primaryKey == 0)
+                    if (user.primaryKey == 0)
                     {
-                        sb.Append(MySqlBuilder.BuildInsertSql(appointment));
+                        sb.Append(MySqlBuilder.BuildInsertSql(user));
                     }
                     else
                     {
-                        sb.Append(MySqlBuilder.BuildUpdateSql(appointment));
+                        sb.Append(MySqlBuilder.BuildUpdateSql(user));
                     }
                     sb.Append("\n");
                 }
                 ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
             }
 
-            public static void Delete(User appointment)
+            public static void Delete(User user)
             {
-                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.User.Id, appointment.PrimaryKey);
+                String sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.User.Id, user.PrimaryKey);
                 
                 ExecuteDeleteCommand(sql);
             }

@@ -126,17 +126,17 @@ namespace Prilelix.DAL.Domain.Prilelix
 			DALAccess.Save(this);
 		}
 
-		public static void Save(System.Collections.ArrayList city)
+		public static void Save(System.Collections.ArrayList list)
 		{
             // An empty list returns before any SQL is built.
-            if (city.Count == 0)
+            if (list.Count == 0)
                 return;
-			DALAccess.Save(city);
+			DALAccess.Save(list);
 		}
 
-		public static void Delete(UserRoom category)
+		public static void Delete(UserRoom userRoom)
 		{
-			DALAccess.Delete(category);
+			DALAccess.Delete(userRoom);
 		}
 
 		public static void Delete(string ids)
@@ -167,9 +167,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 					return null;
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetBySql(
 					PC.UserRoom.Id, primaryKey);
-				UserRoom airFare =
+				UserRoom userRoom =
 					UserRoom.DALAccess.ExecuteGetCommand(create, sql, false) as UserRoom;
-				return airFare;
+				return userRoom;
 			}
 
 			public static System.Collections.ArrayList GetBy(System.Collections.Generic.List<long> ids)
@@ -210,20 +210,20 @@ namespace Prilelix.DAL.Domain.Prilelix
 			}
 
 
-			public static void Save(UserRoom airFare)
+			public static void Save(UserRoom userRoom)
 			{
 				string sql;
 				// A zero primaryKey gives an INSERT; any other key gives an UPDATE of that row.
-				if (airFare.primaryKey == 0)
+				if (userRoom.primaryKey == 0)
 				{
-					sql = MySqlBuilder.BuildInsertSql(airFare);
+					sql = MySqlBuilder.BuildInsertSql(userRoom);
 				}
 				else
 				{
-					sql = MySqlBuilder.BuildUpdateSql(airFare);
+					sql = MySqlBuilder.BuildUpdateSql(userRoom);
 				}
 
-				UserRoom.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, airFare, sql);
+				UserRoom.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, userRoom, sql);
 			}
 
 			/// <summary>
@@ -249,10 +249,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 				UserRoom.DALAccess.ExecuteInsertOrUpdateOnSameCommand(save, list, sb.ToString());
 			}
 
-			public static void Delete(UserRoom airFare)
+			public static void Delete(UserRoom userRoom)
 			{
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildDestroyPersistentObjectSql(
-					PC.UserRoom.Id, airFare.PrimaryKey);
+					PC.UserRoom.Id, userRoom.PrimaryKey);
 
 				UserRoom.DALAccess.ExecuteDeleteCommand(sql);
 			}

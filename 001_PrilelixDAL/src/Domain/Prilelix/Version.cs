@@ -116,18 +116,18 @@ namespace Prilelix.DAL.Domain.Prilelix
 			DALAccess.Save(this);
 		}
 
-		public static void Save(ArrayList city)
+		public static void Save(ArrayList list)
 		{
 			// An empty list returns at once so no empty batch is sent.
-			if (city.Count == 0)
+			if (list.Count == 0)
 				return;
 
-			DALAccess.Save(city);
+			DALAccess.Save(list);
 		}
 
-        public static void Delete(Version category)
+        public static void Delete(Version version)
 		{
-			DALAccess.Delete(category);
+			DALAccess.Delete(version);
 		}
 
 		/// <summary>
@@ -195,20 +195,20 @@ namespace Prilelix.DAL.Domain.Prilelix
 				return ExecuteGetListCommand(create, sql);
 			}
 
-			public static void Save(Version appointment)
+			public static void Save(Version version)
 			{
 				string sql;
 
 				// A primary key of zero marks an entry never stored; any other value is taken to
 				// be an existing row and updated.
-				if (appointment.primaryKey == 0)
-					sql = MySqlBuilder.BuildInsertSql(appointment);
+				if (version.primaryKey == 0)
+					sql = MySqlBuilder.BuildInsertSql(version);
 				else
-					sql = MySqlBuilder.BuildUpdateSql(appointment);
+					sql = MySqlBuilder.BuildUpdateSql(version);
 
 				// The same command runs the insert or update and the select appended after it; the
 				// save delegate reads the Id back into primaryKey.
-				ExecuteInsertOrUpdateOnSameCommand(save, appointment, sql);
+				ExecuteInsertOrUpdateOnSameCommand(save, version, sql);
 			}
 
 			public static void Save(ArrayList list)
@@ -217,13 +217,13 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 				// Every item must be a Version, or the cast in the foreach throws before any SQL
 				// runs.
-				foreach (Version appointment in list)
+				foreach (Version version in list)
 				{
 
-					if (appointment.primaryKey == 0)
-						sql.Append(MySqlBuilder.BuildInsertSql(appointment));
+					if (version.primaryKey == 0)
+						sql.Append(MySqlBuilder.BuildInsertSql(version));
 					else
-						sql.Append(MySqlBuilder.BuildUpdateSql(appointment));
+						sql.Append(MySqlBuilder.BuildUpdateSql(version));
 
 					// All statements go to the database as one batch, one per line.
 					sql.Append("\n");
@@ -232,11 +232,11 @@ namespace Prilelix.DAL.Domain.Prilelix
 				ExecuteInsertOrUpdateOnSameCommand(save, list, sql.ToString());
 			}
 
-			public static void Delete(Version appointment)
+			public static void Delete(Version version)
 			{
 				string sql;
 
-				sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Version.Id, appointment.PrimaryKey);
+				sql = GenericSqlBuilder.BuildDestroyPersistentObjectSql(PC.Version.Id, version.PrimaryKey);
 
 				ExecuteDeleteCommand(sql);
 			}

@@ -64,8 +64,7 @@ namespace Prilelix.DAL.DataAccess.Common
                 throw new ArgumentException("One already exist on thread");
             }
 
-            AccessFactory factory = new AccessFactory(connectionString, eventLogName);
-            return factory;
+            return new AccessFactory(connectionString, eventLogName);
         }
 
         public static string EventLogName

@@ -629,8 +629,7 @@ namespace Prilelix.DAL.DataAccess.SqlAccess
       {
          // Delegates to the get path with throwOnNone true, so an insert that returns no row, or
          // changes nothing, throws. There is no commit here.
-         T po = ExecuteGetCommand<T>(create, sql, true);
-         return po;
+         return ExecuteGetCommand<T>(create, sql, true);
 
       }
 

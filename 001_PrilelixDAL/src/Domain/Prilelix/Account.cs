@@ -258,8 +258,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 }
                 groupIds.Add(user.AccountGroupId);
             }
-            ArrayList groups = new ArrayList();
-            groups = AccountGroup.GetBy(groupIds);
+            ArrayList groups = AccountGroup.GetBy(groupIds);
             for (int i = 0; i < groups.Count; i++)
             {
                 AccountGroup group = groups[i] as AccountGroup;

@@ -215,8 +215,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // The false argument is passed unchanged to ExecuteGetCommand. Any result that is
                 // not an AccountGroup becomes null through the "as" cast.
                 object result = ExecuteGetCommand(create, commandText, false);
-                AccountGroup userGroup = result as AccountGroup;
-                return userGroup;
+                return result as AccountGroup;
             }
 
             public static ArrayList GetBy(List<long> ids)

@@ -263,14 +263,13 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // values in the query's id list.
                 userGroupIds.Add(accountGroupRole.AccountGroupId);
             }
-            ArrayList usergroup = new ArrayList();
 
             // An empty list of ids returns an empty result without a query, and the linking loop
             // then does nothing.
-            usergroup = AccountGroup.GetBy(userGroupIds);
-            for (int i = 0; i < usergroup.Count; i++)
+            ArrayList loadedGroups = AccountGroup.GetBy(userGroupIds);
+            for (int i = 0; i < loadedGroups.Count; i++)
             {
-                AccountGroup obj = usergroup[i] as AccountGroup;
+                AccountGroup obj = loadedGroups[i] as AccountGroup;
                 // Hashtable keys are boxed long values. Lookup by boxed AccountGroupId matches
                 // because boxed longs compare by value.
                 hash[obj.PrimaryKey] = obj;
@@ -369,8 +368,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 string commandText = GenericSqlBuilder.BuildGetBySql(PC.AccountGroupRole.Id, primaryKey);
                 object result = ExecuteGetCommand(create, commandText, false);
-                AccountGroupRole accountGroupRole = result as AccountGroupRole;
-                return accountGroupRole;
+                return result as AccountGroupRole;
             }
 
             public static ArrayList GetBy(List<long> ids)
@@ -427,12 +425,12 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 // Every element must be an AccountGroupRole. Any other type throws in the foreach
                 // cast before anything is executed.
-                foreach (AccountGroupRole usergroup in list)
+                foreach (AccountGroupRole accountGroupRole in list)
                 {
-                    if (usergroup.primaryKey == 0)
-                        commandText.Append(MySqlBuilder.BuildInsertSql(usergroup));
+                    if (accountGroupRole.primaryKey == 0)
+                        commandText.Append(MySqlBuilder.BuildInsertSql(accountGroupRole));
                     else
-                        commandText.Append(MySqlBuilder.BuildUpdateSql(usergroup));
+                        commandText.Append(MySqlBuilder.BuildUpdateSql(accountGroupRole));
                     commandText.Append("\n");
                 }
 

@@ -81,10 +81,9 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // is already set. All of them reach GetBy.
                 libraryIds.Add(buttonLibrary.LibraryId);
             }
-            ArrayList loadedLibraries = new ArrayList();
             // An empty id list returns an empty ArrayList from GetBy without a database round
             // trip.
-            loadedLibraries = global::Prilelix.DAL.Domain.Prilelix.Library.GetBy(libraryIds);
+            ArrayList loadedLibraries = global::Prilelix.DAL.Domain.Prilelix.Library.GetBy(libraryIds);
             for (int i = 0; i < loadedLibraries.Count; i++)
             {
                 Library library = (Library)loadedLibraries[i];
@@ -216,8 +215,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 String sql = GenericSqlBuilder.BuildGetBySql(PC.ButtonLibrary.Id, primaryKey);
                 // Returns null when no row matches.
-                ButtonLibrary obj = (ButtonLibrary)ExecuteGetCommand(create, sql, false);
-                return obj;
+                return (ButtonLibrary)ExecuteGetCommand(create, sql, false);
             }
             /// <summary>
             /// It is responsible for getting all ButtonLibrary rows based on the specified 

@@ -166,10 +166,9 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ids.Add(obj.ButtonId);
             }
 
-            ArrayList listForInit = new ArrayList();
             // The fetch runs even when every record already has its button. An empty id list makes
             // Button.GetBy come back with an empty list instead of running a query.
-            listForInit = Button.GetBy(ids);
+            ArrayList listForInit = Button.GetBy(ids);
             for (int j = 0; j < listForInit.Count; j++)
             {
                 Button obj = listForInit[j] as Button;
@@ -207,8 +206,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ids.Add(obj.ProductId);
             }
 
-            ArrayList listForInit = new ArrayList();
-            listForInit = Product.GetBy(ids);
+            ArrayList listForInit = Product.GetBy(ids);
             for (int j = 0; j < listForInit.Count; j++)
             {
                 Product obj = listForInit[j] as Product;
@@ -244,8 +242,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ids.Add(obj.GroupId);
             }
 
-            ArrayList listForInit = new ArrayList();
-            listForInit = Group.GetBy(ids);
+            ArrayList listForInit = Group.GetBy(ids);
             for (int j = 0; j < listForInit.Count; j++)
             {
                 Group obj = listForInit[j] as Group;
@@ -347,8 +344,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 }
 
                 string sql = GenericSqlBuilder.BuildGetBySql(PC.ButtonProduct.Id, primaryKey);
-                ButtonProduct obj = ExecuteGetCommand(create, sql, false) as ButtonProduct;
-                return obj;
+                return ExecuteGetCommand(create, sql, false) as ButtonProduct;
             }
             #endregion
 

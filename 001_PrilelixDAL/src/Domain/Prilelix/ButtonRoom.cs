@@ -115,8 +115,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ids.Add(buttonRoom.ButtonId);
             }
 
-            ArrayList buttonProducts = new ArrayList();
-            buttonProducts = ButtonProduct.GetBy(ids);
+            ArrayList buttonProducts = ButtonProduct.GetBy(ids);
 
             for (int i = 0; i < buttonProducts.Count; i++)
             {
@@ -157,8 +156,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 ids.Add(buttonRoom.RoomId);
             }
 
-            ArrayList rooms = new ArrayList();
-            rooms = Room.GetBy(ids);
+            ArrayList rooms = Room.GetBy(ids);
 
             for (int i = 0; i < rooms.Count; i++)
             {
@@ -250,8 +248,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 }
 
                 string sql = GenericSqlBuilder.BuildGetBySql(PC.ButtonRoom.Id, primaryKey);
-                ButtonRoom obj = ExecuteGetCommand(create, sql, false) as ButtonRoom;
-                return obj;
+                return ExecuteGetCommand(create, sql, false) as ButtonRoom;
             }
 
             public static ArrayList GetBy(List<long> ids)

@@ -404,7 +404,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 int id = reader.GetOrdinal(PC.Floor.Id.Alias);
 
-        	    ((Floor)(object)obj).primaryKey = reader.GetInt64(id);
+        	    ((Floor)obj).primaryKey = reader.GetInt64(id);
             }
 
             #endregion          

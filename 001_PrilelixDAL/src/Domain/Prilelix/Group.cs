@@ -112,8 +112,7 @@ public sealed class Group : PersistentObject {
 				return null;
 			}
 			string sql = GenericSqlBuilder.BuildGetBySql(PC.Group.Id, primaryKey);
-			Group obj = ExecuteGetCommand(create, sql, false) as Group;
-			return obj;
+			return ExecuteGetCommand(create, sql, false) as Group;
 		}
 		public static ArrayList GetBy(List<long> ids) {
 			if (ids.Count == 0) {

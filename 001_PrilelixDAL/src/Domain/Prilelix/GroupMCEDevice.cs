@@ -145,8 +145,7 @@ public sealed class GroupMCEDevice : PersistentObject {
 				return null;
 			}
 			string sql = GenericSqlBuilder.BuildGetBySql(PC.GroupMCEDevice.Id, primaryKey);
-			GroupMCEDevice obj = ExecuteGetCommand(create, sql, false) as GroupMCEDevice;
-			return obj;
+			return ExecuteGetCommand(create, sql, false) as GroupMCEDevice;
 		}
 		public static ArrayList GetBy(List<long> ids) {
 			if (ids.Count == 0) {

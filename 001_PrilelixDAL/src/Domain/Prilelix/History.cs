@@ -96,39 +96,38 @@ namespace Prilelix.DAL.Domain.Prilelix
             List<long> userIds = new List<long>();
             for (int i = 0; i < list.Count; i++)
             {
-                History tmp = list[i] as History;
-                if (tmp.User != null)
+                History history = list[i] as History;
+                if (history.User != null)
                 {
                     // Links the cached User's key to the numeric user id from UserName. The GetBy
                     // results below overwrite this value with the User object when that key is
                     // returned.
-                    userHash[tmp.User.PrimaryKey] = long.Parse(tmp.UserName);
+                    userHash[history.User.PrimaryKey] = long.Parse(history.UserName);
                 }
                 // UserName must hold a numeric user id; long.Parse throws on an empty or
                 // non-numeric name, so one such record stops the whole batch. Duplicate ids are
                 // sent to GetBy as they are.
-                userIds.Add(long.Parse(tmp.UserName));
+                userIds.Add(long.Parse(history.UserName));
             }
-            ArrayList usertmpList = new ArrayList();
-            usertmpList = User.GetBy(userIds);
-            for (int k = 0; k < usertmpList.Count; k++)
+            ArrayList loadedUsers = User.GetBy(userIds);
+            for (int k = 0; k < loadedUsers.Count; k++)
             {
-                User usertmp = usertmpList[k] as User;
-                userHash[usertmp.PrimaryKey] = usertmp;
+                User user = loadedUsers[k] as User;
+                userHash[user.PrimaryKey] = user;
             }
             for (int j = 0; j < list.Count; j++)
             {
-                History tmp = list[j] as History;
+                History history = list[j] as History;
                 // A user id of 0 means no linked user, so those records are skipped and their User
                 // stays null.
-                if (long.Parse(tmp.UserName) != 0)
+                if (long.Parse(history.UserName) != 0)
                 {
-                    if (tmp.User == null)
+                    if (history.User == null)
                     {
                         // Only records without a User are filled in. If GetBy returned no user for
                         // the id, the lookup gives null; if only the earlier cached value sits
                         // under that key, the "as" cast also gives null.
-                        tmp.User = userHash[long.Parse(tmp.UserName)] as User;
+                        history.User = userHash[long.Parse(history.UserName)] as User;
                     }
                 }
             }
@@ -154,8 +153,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // Key 0 is never a stored row, so it returns null without querying.
                 if (primaryKey == 0) return null;
                 string sql = GenericSqlBuilder.BuildGetBySql(PC.History.Id, primaryKey);
-                History content = ExecuteGetCommand(create, sql, false) as History;
-                return content;
+                return ExecuteGetCommand(create, sql, false) as History;
             }
 
             public static ArrayList GetBy(List<long> ids)
@@ -214,15 +212,15 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // All statements are joined into one newline-separated batch and run as a single
                 // command, so a list of N records costs one round trip.
                 System.Text.StringBuilder builder = new System.Text.StringBuilder();
-                foreach (History tmp in list)
+                foreach (History history in list)
                 {
-                    if (tmp.primaryKey == 0)
+                    if (history.primaryKey == 0)
                     {
-                        builder.Append(MySqlBuilder.BuildInsertSql(tmp));
+                        builder.Append(MySqlBuilder.BuildInsertSql(history));
                     }
                     else
                     {
-                        builder.Append(MySqlBuilder.BuildUpdateSql(tmp));
+                        builder.Append(MySqlBuilder.BuildUpdateSql(history));
                     }
                     builder.Append("\n");
                 }

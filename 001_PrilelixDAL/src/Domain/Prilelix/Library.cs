@@ -162,8 +162,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 String sql = GenericSqlBuilder.BuildGetBySql(PC.Library.Id, primaryKey);
                 // Returns null when no row matches.
-                Library obj = (Library)ExecuteGetCommand(create, sql, false);
-                return obj;
+                return (Library)ExecuteGetCommand(create, sql, false);
             }
             /// <summary>
             /// It is responsible for getting all Library rows based on the specified 

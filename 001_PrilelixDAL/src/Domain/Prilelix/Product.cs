@@ -237,9 +237,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 }
 
                 string cmd = GenericSqlBuilder.BuildGetBySql(PC.Product.Id, primaryKey);
-                Product product = ExecuteGetCommand(create, cmd, false) as Product;
-
-                return product;
+                return ExecuteGetCommand(create, cmd, false) as Product;
             }
 
             /// <summary>

@@ -197,11 +197,10 @@ namespace Prilelix.DAL.Domain.Prilelix
                     // Floor.GetBy as they are.
                     ids.Add(room.FloorId);
                 }
-                ArrayList bvList = new ArrayList();
-                bvList = Floor.GetBy(ids);
-                for (int i = 0; i < bvList.Count; i++)
+                ArrayList loadedFloors = Floor.GetBy(ids);
+                for (int i = 0; i < loadedFloors.Count; i++)
                 {
-                    Floor floor = bvList[i] as Floor;
+                    Floor floor = loadedFloors[i] as Floor;
                     // A fetched floor replaces any attached floor with the same key in the table,
                     // but rooms that already have a Floor are not reassigned below.
                     hash[floor.PrimaryKey] = floor;
@@ -512,7 +511,7 @@ namespace Prilelix.DAL.Domain.Prilelix
             {
                 int id = reader.GetOrdinal(PC.Room.Id.Alias);
 
-                ((Room)(object)obj).primaryKey = reader.GetInt64(id);
+                ((Room)obj).primaryKey = reader.GetInt64(id);
             }
 
             #endregion          

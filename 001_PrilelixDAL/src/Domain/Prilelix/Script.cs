@@ -78,25 +78,24 @@ namespace Prilelix.DAL.Domain.Prilelix
 
             // Objects already attached to a Script are collected first, so an object fetched below
             // with the same key replaces them.
-            System.Collections.Hashtable hstB = new System.Collections.Hashtable();
-            System.Collections.Generic.List<long> arrayidB = new System.Collections.Generic.List<long>();
+            System.Collections.Hashtable buttonProducts = new System.Collections.Hashtable();
+            System.Collections.Generic.List<long> buttonProductIds = new System.Collections.Generic.List<long>();
             for (int i = 0; i < list.Count; i++)
             {
                 Script objScript = list[i] as Script;
                 if (objScript.ButtonProduct != null)
                 {
-                    hstB[objScript.ButtonProduct.PrimaryKey] = objScript.ButtonProduct;
+                    buttonProducts[objScript.ButtonProduct.PrimaryKey] = objScript.ButtonProduct;
                 }
                 // Every ButtonProductId is queued, zeros and duplicates included, and the query is
                 // always sent when the list has entries.
-                arrayidB.Add(objScript.ButtonProductId);
+                buttonProductIds.Add(objScript.ButtonProductId);
             }
-            System.Collections.ArrayList newb = new System.Collections.ArrayList();
-            newb = global::Prilelix.DAL.Domain.Prilelix.ButtonProduct.GetBy(arrayidB);
-            for (int i = 0; i < newb.Count; i++)
+            System.Collections.ArrayList loadedButtonProducts = global::Prilelix.DAL.Domain.Prilelix.ButtonProduct.GetBy(buttonProductIds);
+            for (int i = 0; i < loadedButtonProducts.Count; i++)
             {
-                ButtonProduct newobji = newb[i] as ButtonProduct;
-                hstB[newobji.PrimaryKey] = newobji;
+                ButtonProduct buttonProduct = loadedButtonProducts[i] as ButtonProduct;
+                buttonProducts[buttonProduct.PrimaryKey] = buttonProduct;
             }
             // Only a Script with a nonzero ButtonProductId and no attached ButtonProduct is filled
             // in; an id the query did not return leaves it null.
@@ -107,7 +106,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 {
                     // The table is keyed by PrimaryKey, so this lookup only matches if PrimaryKey
                     // and ButtonProductId box to the same type.
-                    objScript.ButtonProduct = (ButtonProduct)hstB[objScript.ButtonProductId];
+                    objScript.ButtonProduct = (ButtonProduct)buttonProducts[objScript.ButtonProductId];
 
                 }
             }

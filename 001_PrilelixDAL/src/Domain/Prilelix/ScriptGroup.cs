@@ -217,11 +217,10 @@ namespace Prilelix.DAL.Domain.Prilelix
 
             }
 
-            ArrayList userRef = new ArrayList();
-            userRef = User.GetBy(idLong);
-            for (int j = 0; j < userRef.Count; j++)
+            ArrayList loadedUsers = User.GetBy(idLong);
+            for (int j = 0; j < loadedUsers.Count; j++)
             {
-                User user = userRef[j] as User;
+                User user = loadedUsers[j] as User;
                 // A loaded user replaces any seeded entry with the same key, so the database copy
                 // wins for groups that still have no User.
                 dictionaryRef[user.PrimaryKey] = user;
@@ -297,8 +296,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetBySql(PC.ScriptGroup.Id, primaryKey);
 
-                ScriptGroup bo = ExecuteGetCommand(create, sql, false) as ScriptGroup;
-                return bo;
+                return ExecuteGetCommand(create, sql, false) as ScriptGroup;
             }
 
             public static ArrayList GetBy(List<long> ids)

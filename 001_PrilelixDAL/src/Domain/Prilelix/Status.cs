@@ -50,13 +50,12 @@ namespace Prilelix.DAL.Domain.Prilelix
             }
 
             // retrieve the button records
-            ArrayList missButton = new ArrayList();
-            missButton = global::Prilelix.DAL.Domain.Prilelix.Button.GetBy(ids);
+            ArrayList loadedButtons = global::Prilelix.DAL.Domain.Prilelix.Button.GetBy(ids);
 
             // and then use local collection to initialize respective button records
-            for (int i = 0; i < missButton.Count; i++)
+            for (int i = 0; i < loadedButtons.Count; i++)
             {
-                Button elem = missButton[i] as Button;
+                Button elem = loadedButtons[i] as Button;
                 // Buttons loaded from the store replace any prepopulated entry that has the same
                 // code.
                 button[elem.Code] = elem;
@@ -230,9 +229,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
                 string sql = GenericSqlBuilder.BuildGetBySql(PC.Status.Id, primaryKey);
 
-                Status status = ExecuteGetCommand(create, sql, false) as Status;
-
-                return status;
+                return ExecuteGetCommand(create, sql, false) as Status;
             }
 
 

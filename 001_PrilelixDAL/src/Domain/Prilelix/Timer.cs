@@ -194,10 +194,9 @@ namespace Prilelix.DAL.Domain.Prilelix
 				userIds.Add(timer.UserId);
 			}
 
-			ArrayList loadedUsers = new ArrayList();
 			// A loaded user replaces one already attached under the same key in the table. A timer
 			// that already has a User is left untouched by the last loop either way.
-			loadedUsers = User.GetBy(userIds);
+			ArrayList loadedUsers = User.GetBy(userIds);
 			for (int index = 0; index < loadedUsers.Count; index++)
 			{
 				User user = loadedUsers[index] as User;
@@ -274,8 +273,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 
 				string strSql = GenericSqlBuilder.BuildGetBySql(PC.Timer.Id, primaryKey);
 
-				Timer obj =  ExecuteGetCommand(create, strSql, false) as Timer; 
-				return obj;
+				return ExecuteGetCommand(create, strSql, false) as Timer;
 			}
 
 			public static ArrayList GetBy(List<long> ids)

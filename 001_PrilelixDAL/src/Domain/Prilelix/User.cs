@@ -215,8 +215,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 // repeat ids or ask for id 0.
                 ids.Add(c.ProductId);
             }
-            ArrayList itemList = new ArrayList();
-            itemList = Product.GetBy(ids);
+            ArrayList itemList = Product.GetBy(ids);
             for (int i = 0; i < itemList.Count; i++)
             {
                 Product a = itemList[i] as Product;
@@ -254,8 +253,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                     ht[c.Parent.PrimaryKey] = c.Parent;
                 ids.Add(c.ParentId);
             }
-            ArrayList itemList = new ArrayList();
-            itemList = GetBy(ids);
+            ArrayList itemList = GetBy(ids);
             for (int i = 0; i < itemList.Count; i++)
             {
                 User a = itemList[i] as User;
@@ -367,8 +365,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 String sql = GenericSqlBuilder.BuildGetBySql(PC.User.Id, primaryKey);
                 // The trailing false goes to ExecuteGetCommand unchanged; the cast yields null if
                 // no User comes back.
-                User tt = ExecuteGetCommand(create, sql,false) as User;
-                return tt;
+                return ExecuteGetCommand(create, sql,false) as User;
             }
 
             public static ArrayList GetBy(List<long> ids)

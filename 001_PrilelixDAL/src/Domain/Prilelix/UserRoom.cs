@@ -73,25 +73,24 @@ namespace Prilelix.DAL.Domain.Prilelix
 
             // Objects already attached to a UserRoom are collected first, so an object fetched
             // below with the same key replaces them.
-            System.Collections.Hashtable hstB = new System.Collections.Hashtable();
-            System.Collections.Generic.List<long> arrayidB = new System.Collections.Generic.List<long>();
+            System.Collections.Hashtable rooms = new System.Collections.Hashtable();
+            System.Collections.Generic.List<long> roomIds = new System.Collections.Generic.List<long>();
             for (int i = 0; i < list.Count; i++)
             {
                 UserRoom objUserRoom = list[i] as UserRoom;
                 if (objUserRoom.Room != null)
                 {
-                    hstB[objUserRoom.Room.PrimaryKey] = objUserRoom.Room;
+                    rooms[objUserRoom.Room.PrimaryKey] = objUserRoom.Room;
                 }
                 // Every RoomId is queued, zeros and duplicates included, and the query is always
                 // sent when the list has entries.
-                arrayidB.Add(objUserRoom.RoomId);
+                roomIds.Add(objUserRoom.RoomId);
             }
-            System.Collections.ArrayList newb = new System.Collections.ArrayList();
-            newb = global::Prilelix.DAL.Domain.Prilelix.Room.GetBy(arrayidB);
-            for (int i = 0; i < newb.Count; i++)
+            System.Collections.ArrayList loadedRooms = global::Prilelix.DAL.Domain.Prilelix.Room.GetBy(roomIds);
+            for (int i = 0; i < loadedRooms.Count; i++)
             {
-                Room newobji = newb[i] as Room;
-                hstB[newobji.PrimaryKey] = newobji;
+                Room room = loadedRooms[i] as Room;
+                rooms[room.PrimaryKey] = room;
             }
             // Only a UserRoom with a nonzero RoomId and no attached Room is filled in; an id the
             // query did not return leaves it null.
@@ -100,7 +99,7 @@ namespace Prilelix.DAL.Domain.Prilelix
                 UserRoom objUserRoom = list[i] as UserRoom;
                 if ((objUserRoom.RoomId != 0) && (objUserRoom.Room == null))
                 {
-                    objUserRoom.Room = (Room)hstB[objUserRoom.RoomId];
+                    objUserRoom.Room = (Room)rooms[objUserRoom.RoomId];
 
                 }
             }
@@ -167,9 +166,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 					return null;
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetBySql(
 					PC.UserRoom.Id, primaryKey);
-				UserRoom userRoom =
-					UserRoom.DALAccess.ExecuteGetCommand(create, sql, false) as UserRoom;
-				return userRoom;
+				return UserRoom.DALAccess.ExecuteGetCommand(create, sql, false) as UserRoom;
 			}
 
 			public static System.Collections.ArrayList GetBy(System.Collections.Generic.List<long> ids)

@@ -141,10 +141,10 @@ namespace Prilelix.EasyControl.GuiControl
         {
             // The product's timer flag and id are cleared and the icon hidden first. Then every
             // Timer row whose Resource equals this button's resource is deleted in one call.
-            ButtonProduct productByPrimaryKey = ButtonProduct.GetByPrimaryKey(this._buttonProductId);
-            productByPrimaryKey.IsSetTimer = false;
-            productByPrimaryKey.TimerId = 0L;
-            productByPrimaryKey.Save();
+            ButtonProduct buttonProduct = ButtonProduct.GetByPrimaryKey(this._buttonProductId);
+            buttonProduct.IsSetTimer = false;
+            buttonProduct.TimerId = 0L;
+            buttonProduct.Save();
             this.ctrlTimer.Visible = false;
             FilterCollection filters = new FilterCollection();
             filters.Filters.Add(new FilterColumn(this.PC.Timer.Resource, Prilelix.DAL.DataAccess.Common.FilterOperator.Equals, this._resource));
@@ -153,14 +153,14 @@ namespace Prilelix.EasyControl.GuiControl
             // where Substring(0, -1) would throw.
             if (list.Count != 0)
             {
-                string str2 = string.Empty;
+                string timerIds = string.Empty;
                 foreach (Prilelix.DAL.Domain.Prilelix.Timer timer in list)
                 {
-                    str2 = str2 + timer.PrimaryKey.ToString() + ",";
+                    timerIds = timerIds + timer.PrimaryKey.ToString() + ",";
                 }
                 // Drops the trailing comma, e.g. "4,9," becomes "4,9".
-                str2 = str2.Substring(0, str2.Length - 1);
-                Prilelix.DAL.Domain.Prilelix.Timer.Delete(str2);
+                timerIds = timerIds.Substring(0, timerIds.Length - 1);
+                Prilelix.DAL.Domain.Prilelix.Timer.Delete(timerIds);
             }
         }
 
@@ -222,7 +222,7 @@ namespace Prilelix.EasyControl.GuiControl
         {
             this.components = new System.ComponentModel.Container();
             Janus.Windows.Common.SuperTipSettings settings = new Janus.Windows.Common.SuperTipSettings();
-            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(UCREButton));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCREButton));
             this.ctrlTooltip = new Janus.Windows.Common.JanusSuperTip(this.components);
             this.ctrlTimer = new PictureBox();
             this.ctrlSetting = new Janus.Windows.Ribbon.RibbonContextMenu(this.components);
@@ -234,16 +234,16 @@ namespace Prilelix.EasyControl.GuiControl
             this.lblText = new Label();
             ((System.ComponentModel.ISupportInitialize) this.ctrlTimer).BeginInit();
             base.SuspendLayout();
-            this.ctrlTooltip.AutoPopDelay = 0x7d0;
+            this.ctrlTooltip.AutoPopDelay = 2000;
             this.ctrlTooltip.BodyWidth = 100;
             this.ctrlTooltip.ImageList = null;
             this.ctrlTooltip.InitialDelay = 200;
             this.ctrlTooltip.Office2007ColorScheme = Janus.Windows.Common.Office2007ColorScheme.Blue;
             this.ctrlSetting.SetContextMenu(this.ctrlTimer, true);
             this.ctrlTimer.Image = Resources.Timer;
-            this.ctrlTimer.Location = new System.Drawing.Point(0x27, 15);
+            this.ctrlTimer.Location = new System.Drawing.Point(39, 15);
             this.ctrlTimer.Name = "ctrlTimer";
-            this.ctrlTimer.Size = new System.Drawing.Size(0x10, 0x10);
+            this.ctrlTimer.Size = new System.Drawing.Size(16, 16);
             this.ctrlTimer.SizeMode = PictureBoxSizeMode.StretchImage;
             settings.FooterText = "www.homecontrol.example";
             settings.HeaderText = "Trợ giúp";
@@ -256,27 +256,27 @@ namespace Prilelix.EasyControl.GuiControl
             this.ctrlSetting.Name = "ctrlSetting";
             this.ctrlSetting.Office2007ColorScheme = Janus.Windows.Ribbon.Office2007ColorScheme.Blue;
             this.ctrlSetting.Opening += new System.ComponentModel.CancelEventHandler(this.ctrlSetting_Opening);
-            this.mnuRename.Icon = (Icon) manager.GetObject("mnuRename.Icon");
+            this.mnuRename.Icon = (Icon) resources.GetObject("mnuRename.Icon");
             this.mnuRename.Key = "mnuRename";
             this.mnuRename.Name = "mnuRename";
             this.mnuRename.Text = "Đổi tên thiết bị";
             this.mnuRename.Click += new Janus.Windows.Ribbon.CommandEventHandler(this.mnuRename_Click);
-            this.mnuTimer.Icon = (Icon) manager.GetObject("mnuTimer.Icon");
+            this.mnuTimer.Icon = (Icon) resources.GetObject("mnuTimer.Icon");
             this.mnuTimer.Key = "mnuTimer";
             this.mnuTimer.Name = "mnuTimer";
             this.mnuTimer.Text = "Thiết lập hẹn giờ";
             this.mnuTimer.Click += new Janus.Windows.Ribbon.CommandEventHandler(this.mnuTimer_Click);
-            this.mnuTimerEdit.Icon = (Icon) manager.GetObject("mnuTimerEdit.Icon");
+            this.mnuTimerEdit.Icon = (Icon) resources.GetObject("mnuTimerEdit.Icon");
             this.mnuTimerEdit.Key = "dropDownCommand1";
             this.mnuTimerEdit.Name = "mnuTimerEdit";
             this.mnuTimerEdit.Text = "Chỉnh sửa hẹn giờ";
             this.mnuTimerEdit.Click += new Janus.Windows.Ribbon.CommandEventHandler(this.mnuTimerEdit_Click);
-            this.mnuTimerCancel.Icon = (Icon) manager.GetObject("mnuTimerCancel.Icon");
+            this.mnuTimerCancel.Icon = (Icon) resources.GetObject("mnuTimerCancel.Icon");
             this.mnuTimerCancel.Key = "dropDownCommand1";
             this.mnuTimerCancel.Name = "mnuTimerCancel";
             this.mnuTimerCancel.Text = "Hủy bỏ hẹn giờ";
             this.mnuTimerCancel.Click += new Janus.Windows.Ribbon.CommandEventHandler(this.mnuTimerCancel_Click);
-            this.mnuChangeIcon.Image = (Image) manager.GetObject("mnuChangeIcon.Image");
+            this.mnuChangeIcon.Image = (Image) resources.GetObject("mnuChangeIcon.Image");
             this.mnuChangeIcon.Key = "dropDownCommand1";
             this.mnuChangeIcon.Name = "mnuChangeIcon";
             this.mnuChangeIcon.Text = "Đổi icon";
@@ -285,9 +285,9 @@ namespace Prilelix.EasyControl.GuiControl
             this.ctrlSetting.SetContextMenu(this.lblText, true);
             this.lblText.Dock = DockStyle.Bottom;
             this.lblText.Font = new System.Drawing.Font("Tahoma", 7.25f);
-            this.lblText.Location = new System.Drawing.Point(0, 0x21);
+            this.lblText.Location = new System.Drawing.Point(0, 33);
             this.lblText.Name = "lblText";
-            this.lblText.Size = new System.Drawing.Size(0x3f, 12);
+            this.lblText.Size = new System.Drawing.Size(63, 12);
             this.lblText.TabIndex = 5;
             this.lblText.Text = "Đèn ngủ ngoài trời";
             this.lblText.TextAlign = ContentAlignment.MiddleCenter;
@@ -303,7 +303,7 @@ namespace Prilelix.EasyControl.GuiControl
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Tahoma", 8.25f);
             this.Name = "UCREButton";
-            base.Size = new System.Drawing.Size(0x3f, 0x2d);
+            base.Size = new System.Drawing.Size(63, 45);
             base.Click += new EventHandler(this.ctrlPanel_Click);
             this.lblText.Click += new EventHandler(this.ctrlPanel_Click);
             ((System.ComponentModel.ISupportInitialize) this.ctrlTimer).EndInit();
@@ -336,10 +336,10 @@ namespace Prilelix.EasyControl.GuiControl
             {
                 // The timer rows carry this resource key, which cancel and edit look them up by.
                 this._resource = resource;
-                ButtonProduct productByPrimaryKey = ButtonProduct.GetByPrimaryKey(this._buttonProductId);
-                productByPrimaryKey.Resource = resource;
-                productByPrimaryKey.IsSetTimer = true;
-                productByPrimaryKey.Save();
+                ButtonProduct buttonProduct = ButtonProduct.GetByPrimaryKey(this._buttonProductId);
+                buttonProduct.Resource = resource;
+                buttonProduct.IsSetTimer = true;
+                buttonProduct.Save();
                 this.ctrlTimer.Visible = true;
             }
         }

@@ -44,33 +44,33 @@ namespace Prilelix.EasyControl.GuiControl
             }
             else if (this._groupTypeId == "6")
             {
-                frmRE4Detail detail2 = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
-                detail2.ShowDialog(this);
-                detail2.Dispose();
+                frmRE4Detail detail = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
+                detail.ShowDialog(this);
+                detail.Dispose();
             }
             else if (this._groupTypeId == "7")
             {
-                frmRE4Detail detail3 = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
-                detail3.ShowDialog(this);
-                detail3.Dispose();
+                frmRE4Detail detail = new frmRE4Detail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
+                detail.ShowDialog(this);
+                detail.Dispose();
             }
             else if (this._groupTypeId == "3")
             {
-                frmIRDetail detail4 = new frmIRDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
-                detail4.ShowDialog(this);
-                detail4.Dispose();
+                frmIRDetail detail = new frmIRDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
+                detail.ShowDialog(this);
+                detail.Dispose();
             }
             else if (this._groupTypeId == "4")
             {
-                frmDIDetail detail5 = new frmDIDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
-                detail5.ShowDialog(this);
-                detail5.Dispose();
+                frmDIDetail detail = new frmDIDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
+                detail.ShowDialog(this);
+                detail.Dispose();
             }
             else if (this._groupTypeId == "5")
             {
-                frmDCDetail detail6 = new frmDCDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
-                detail6.ShowDialog(this);
-                detail6.Dispose();
+                frmDCDetail detail = new frmDCDetail(this._groupTypeId, this._groupMCE, this.Name, this.btnREGroup.Text);
+                detail.ShowDialog(this);
+                detail.Dispose();
             }
         }
 
@@ -96,7 +96,7 @@ namespace Prilelix.EasyControl.GuiControl
             this.btnREGroup.Office2007ColorScheme = Janus.Windows.UI.Office2007ColorScheme.Custom;
             this.btnREGroup.Office2007CustomColor = System.Drawing.SystemColors.HotTrack;
             this.btnREGroup.ShowFocusRectangle = false;
-            this.btnREGroup.Size = new System.Drawing.Size(0x41, 0x40);
+            this.btnREGroup.Size = new System.Drawing.Size(65, 64);
             this.btnREGroup.StateStyles.DisabledFormatStyle.BackColor = Color.Transparent;
             this.btnREGroup.StateStyles.FormatStyle.BackColor = Color.Transparent;
             this.btnREGroup.StateStyles.FormatStyle.ForeColor = System.Drawing.SystemColors.WindowText;
@@ -115,7 +115,7 @@ namespace Prilelix.EasyControl.GuiControl
             this.Cursor = Cursors.Hand;
             this.DoubleBuffered = true;
             base.Name = "UCREGroup";
-            base.Size = new System.Drawing.Size(0x41, 0x40);
+            base.Size = new System.Drawing.Size(65, 64);
             base.ResumeLayout(false);
         }
     }

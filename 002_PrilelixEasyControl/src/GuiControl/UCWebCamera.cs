@@ -68,7 +68,7 @@ namespace Prilelix.EasyControl.GuiControl
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(UCWebCamera));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCWebCamera));
             this.statusStrip = new StatusStrip();
             this.statusStripWebBrowserStatusLabel = new ToolStripStatusLabel();
             this.stautsStripEncrytionLabel = new ToolStripStatusLabel();
@@ -83,30 +83,30 @@ namespace Prilelix.EasyControl.GuiControl
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.RenderMode = ToolStripRenderMode.ManagerRenderMode;
             this.statusStrip.ShowItemToolTips = true;
-            this.statusStrip.Size = new System.Drawing.Size(0x2ea, 0x16);
+            this.statusStrip.Size = new System.Drawing.Size(746, 22);
             this.statusStrip.TabIndex = 11;
             this.statusStripWebBrowserStatusLabel.Name = "statusStripWebBrowserStatusLabel";
-            this.statusStripWebBrowserStatusLabel.Size = new System.Drawing.Size(0x232, 0x11);
+            this.statusStripWebBrowserStatusLabel.Size = new System.Drawing.Size(562, 17);
             this.statusStripWebBrowserStatusLabel.Spring = true;
             this.statusStripWebBrowserStatusLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.stautsStripEncrytionLabel.AutoSize = false;
-            this.stautsStripEncrytionLabel.Image = (Image) manager.GetObject("stautsStripEncrytionLabel.Image");
+            this.stautsStripEncrytionLabel.Image = (Image) resources.GetObject("stautsStripEncrytionLabel.Image");
             this.stautsStripEncrytionLabel.Name = "stautsStripEncrytionLabel";
-            this.stautsStripEncrytionLabel.Size = new System.Drawing.Size(20, 0x11);
+            this.stautsStripEncrytionLabel.Size = new System.Drawing.Size(20, 17);
             this.stautsStripEncrytionLabel.Visible = false;
-            this.stautsStripPrivacyLabel.Image = (Image) manager.GetObject("stautsStripPrivacyLabel.Image");
+            this.stautsStripPrivacyLabel.Image = (Image) resources.GetObject("stautsStripPrivacyLabel.Image");
             this.stautsStripPrivacyLabel.Name = "stautsStripPrivacyLabel";
-            this.stautsStripPrivacyLabel.Size = new System.Drawing.Size(0x10, 0x11);
+            this.stautsStripPrivacyLabel.Size = new System.Drawing.Size(16, 17);
             this.stautsStripPrivacyLabel.ToolTipText = "Privacy Impacted";
             this.stautsStripPrivacyLabel.Visible = false;
             this.webBrowserProgressBar.Name = "webBrowserProgressBar";
-            this.webBrowserProgressBar.Size = new System.Drawing.Size(100, 0x10);
+            this.webBrowserProgressBar.Size = new System.Drawing.Size(100, 16);
             this.webBrowserProgressBar.ToolTipText = "Progress";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.statusStrip);
             base.Name = "UCWebCamera";
-            base.Size = new System.Drawing.Size(0x2ea, 0x1ef);
+            base.Size = new System.Drawing.Size(746, 495);
             base.VisibleChanged += new EventHandler(this.UCWebCamera_VisibleChanged);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();

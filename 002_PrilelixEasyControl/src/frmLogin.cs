@@ -22,8 +22,6 @@ namespace Prilelix.EasyControl
         ////Open connection to server
         private bool OpenConnection()
         {
-            bool IsSuccess = false;
-
             // A connection left from a refused login is closed before a new one is opened.
             if (_client != null && _client.Connected)
             {
@@ -36,9 +34,7 @@ namespace Prilelix.EasyControl
             _client.Connect();
             System.Threading.Thread.Sleep(200);
 
-            IsSuccess = _client.Connected;
-
-            return IsSuccess;
+            return _client.Connected;
         }
 
         void client_OnError(string ErroMessage, System.Net.Sockets.Socket soc, int ErroCode)

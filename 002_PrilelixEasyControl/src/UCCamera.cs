@@ -365,7 +365,7 @@ namespace Prilelix.EasyControl
             this.chkMotion.AutoSize = true;
             this.chkMotion.Location = new System.Drawing.Point(199, 3);
             this.chkMotion.Name = "chkMotion";
-            this.chkMotion.Office2007ColorScheme = (Janus.Windows.UI.Office2007ColorScheme)1;
+            this.chkMotion.Office2007ColorScheme = Janus.Windows.UI.Office2007ColorScheme.Blue;
             this.chkMotion.Size = new System.Drawing.Size(88, 18);
             superTipSettings1.HeaderText = "Helper";
             superTipSettings1.ImageListProvider = null;
@@ -382,7 +382,7 @@ namespace Prilelix.EasyControl
             this.chkAuto.AutoSize = true;
             this.chkAuto.Location = new System.Drawing.Point(3, 3);
             this.chkAuto.Name = "chkAuto";
-            this.chkAuto.Office2007ColorScheme = (Janus.Windows.UI.Office2007ColorScheme)1;
+            this.chkAuto.Office2007ColorScheme = Janus.Windows.UI.Office2007ColorScheme.Blue;
             this.chkAuto.Size = new System.Drawing.Size(67, 18);
             superTipSettings2.HeaderText = "Helper";
             superTipSettings2.ImageListProvider = null;
@@ -398,7 +398,7 @@ namespace Prilelix.EasyControl
             this.chkAlarm.AutoSize = true;
             this.chkAlarm.Location = new System.Drawing.Point(110, 3);
             this.chkAlarm.Name = "chkAlarm";
-            this.chkAlarm.Office2007ColorScheme = (Janus.Windows.UI.Office2007ColorScheme)1;
+            this.chkAlarm.Office2007ColorScheme = Janus.Windows.UI.Office2007ColorScheme.Blue;
             this.chkAlarm.Size = new System.Drawing.Size(48, 18);
             superTipSettings3.HeaderText = "Helper";
             superTipSettings3.ImageListProvider = null;
@@ -438,7 +438,7 @@ namespace Prilelix.EasyControl
             this.ctrlSetting.Commands.AddRange(new Janus.Windows.Ribbon.CommandBase[] {
             this.mnuAlarm});
             this.ctrlSetting.Name = "ctrlSetting";
-            this.ctrlSetting.Office2007ColorScheme = (Janus.Windows.Ribbon.Office2007ColorScheme)1;
+            this.ctrlSetting.Office2007ColorScheme = Janus.Windows.Ribbon.Office2007ColorScheme.Blue;
             this.ctrlSetting.CommandClick += new Janus.Windows.Ribbon.CommandEventHandler(this.ctrlSetting_CommandClick);
             // 
             // mnuAlarm

@@ -143,9 +143,8 @@ namespace Prilelix.EasyControl
         private void videoSourcePlayer_NewFrame(object sender, ref Bitmap image)
         {           
                System.Threading.Monitor.Enter(this);
-               Graphics graphBitmap = null;
                // The label goes on the frame that the player shows next.
-               graphBitmap = Graphics.FromImage(image);
+               Graphics graphBitmap = Graphics.FromImage(image);
                    Font drawFont = new Font("Tahoma", 12);
                    SolidBrush drawBrush = new SolidBrush(Color.Red);
                    // The label is 1-based: channel 0 shows "Camera 1".

@@ -131,7 +131,7 @@ namespace Prilelix.Tests
 
         static void RightClick(UCScript panel, UIButton button)
         {
-            Ui.Call(panel, "btn_MouseUp", button, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Ui.Call(panel, "btn_MouseDown", button, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
         }
 
         [Fact]

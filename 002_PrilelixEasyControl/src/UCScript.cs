@@ -103,7 +103,7 @@ namespace Prilelix.EasyControl
                 filters.Filters.Add(new FilterColumn(PC.ScriptGroup.UserId, FilterOperator.Equal, FormBase.UserId));
             }
             ArrayList scriptGroups = Prilelix.DAL.Domain.Prilelix.ScriptGroup.GetList(filters, null);
-            // This local row hides the field row. The field is set only in btn_MouseUp.
+            // This local row hides the field row. The field is set only in btn_MouseDown.
             long row = 0;
             int index = 0;
             foreach (Prilelix.DAL.Domain.Prilelix.ScriptGroup scriptGroup in scriptGroups)
@@ -142,12 +142,12 @@ namespace Prilelix.EasyControl
                     img.Name = btn.Name;
                     btn.Controls.Add(img);
                 }
-                // Holds the primary key, which btn_MouseUp parses as a long and btn_Click sends to
+                // Holds the primary key, which btn_MouseDown parses as a long and btn_Click sends to
                 // the server.
                 btn.Tag = scriptGroup.PrimaryKey;
                 // Attached to MouseDown so the button's cell, and on right-click its id, are
                 // recorded before the context menu opens.
-                btn.MouseDown +=  new MouseEventHandler(btn_MouseUp);
+                btn.MouseDown +=  new MouseEventHandler(btn_MouseDown);
                 mnuTool.SetContextMenu(btn, true);
                 btn.Click += new EventHandler(btn_Click);
                 if (index < ctrlScript.ColumnCount)
@@ -166,7 +166,7 @@ namespace Prilelix.EasyControl
         /// scriptGroupId changes only on a right-click, while row and col change on any button
         /// press.
         /// </summary>
-        private void btn_MouseUp(object sender, MouseEventArgs e)
+        private void btn_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {

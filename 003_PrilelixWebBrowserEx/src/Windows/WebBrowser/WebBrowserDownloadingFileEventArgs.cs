@@ -18,7 +18,7 @@ namespace Prilelix.WebBrowserEx.Windows.WebBrowser
         }
 
         private WebBrowserDownloadingFileEventArgs() :
-			base(default(bool))
+			base(false)
         {
         }
 

@@ -31,7 +31,7 @@ namespace Prilelix.WebBrowserEx.Windows.WebBrowser
         }
 
 		private WebBrowserNavigateErrorEventArgs() :
-			base(default(bool))
+			base(false)
 		{
         }
 

@@ -24,8 +24,7 @@ namespace Prilelix.WebBrowserEx.Windows.WebBrowser
             this.Handled = false;
         }
 
-        private WebBrowserShowHelpEventArgs() :
-            base()
+        private WebBrowserShowHelpEventArgs()
         {
         }
 

@@ -341,7 +341,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 				ExecuteInsertOrUpdateOnSameCommand(save, list, sbSql.ToString());
 			}
 
-			public new static void Delete(Timer timer)
+			public static void Delete(Timer timer)
 			{
 				// The row to remove is chosen by PrimaryKey, so a timer that was never saved, with
 				// key 0, matches no stored row.

@@ -186,9 +186,7 @@ namespace Prilelix.DAL.Domain.Prilelix
 					return null;
 				string sql = DataAccess.SqlAccess.GenericSqlBuilder.BuildGetBySql(
 					PC.Script.Id, primaryKey);
-				Script buttonStatus =
-					Script.DALAccess.ExecuteGetCommand(create, sql, false) as Script;
-				return buttonStatus;
+				return Script.DALAccess.ExecuteGetCommand(create, sql, false) as Script;
 			}
 
 			public static System.Collections.ArrayList GetBy(System.Collections.Generic.List<long> ids)

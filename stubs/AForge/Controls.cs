@@ -4,6 +4,7 @@
 // control's own thread, as drawing from two threads at once is not safe under Mono.
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using AForge.Video;
 
@@ -15,6 +16,7 @@ namespace AForge.Controls
 
         private IVideoSource videoSource;
         private Bitmap currentFrame;
+        private int frameWaiting;
         private Color borderColor = Color.Black;
 
         public VideoSourcePlayer()
@@ -76,8 +78,11 @@ namespace AForge.Controls
             return currentFrame == null ? null : (Bitmap)currentFrame.Clone();
         }
 
+        // At most one frame waits for the control's thread; a frame that comes while one waits is dropped.
         private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
+            if (Interlocked.CompareExchange(ref frameWaiting, 1, 0) != 0)
+                return;
             Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
             try
             {
@@ -86,11 +91,13 @@ namespace AForge.Controls
             catch (InvalidOperationException)
             {
                 frame.Dispose();
+                frameWaiting = 0;
             }
         }
 
         private void ShowFrame(Bitmap frame)
         {
+            frameWaiting = 0;
             NewFrame?.Invoke(this, ref frame);
             if (currentFrame != null)
                 currentFrame.Dispose();

@@ -7,9 +7,20 @@ using Prilelix.EasyControl.ClassControl;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestFramework("Prilelix.Tests.Framework", "Prilelix.Tests")]
 
 namespace Prilelix.Tests
 {
+    // xUnit's own framework, made before any test: as Program.Main does before its first form, keeps
+    // WinForms from installing its context, on which a blocking web service call under Mono can hang.
+    public class Framework : Xunit.Sdk.XunitTestFramework
+    {
+        public Framework(Xunit.Abstractions.IMessageSink messageSink) : base(messageSink)
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+    }
+
     // Drives the forms as a user would: runs a handler while answering the message boxes and
     // working the dialogs it opens.
     static class Ui

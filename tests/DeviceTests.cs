@@ -175,6 +175,16 @@ namespace Prilelix.Tests
             ButtonProduct device = ButtonProduct.GetByPrimaryKey(2);
             device.Name = "Đèn hành lang";
             device.Save();
+
+            // A light switched elsewhere, as a group dialog's command sets its Status row, shows
+            // on the home panel when "Trang chủ" shows it again.
+            Status status = Status.GetByPrimaryKey(2);
+            status.Active = true;
+            status.Save();
+            Ui.Get<ToolStrip>(main, "ctrlMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == "Trang chủ").PerformClick();
+            status.Active = false;
+            status.Save();
+            Assert.Equal(1, Buttons(home).Single(b => b.Tag.ToString() == "2").TabIndex);
             main.Dispose();
         }
     }

@@ -17,7 +17,7 @@ namespace Prilelix.EasyControl
             InitializeComponent();
             Text = "Prilelix - " + FormBase.UserName + " [" + FormBase.ProductId + "]";
             ShowPanel<UCHomeControlV2>();
-            AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>(); });
+            AddMenu("Trang chủ", delegate { ShowPanel<UCHomeControlV2>().SetButtonStatus(); });
             AddMenu("Thiết bị", delegate { ShowPanel<UCClasssicV2>(); });
             AddMenu("Ngữ cảnh", delegate { ShowPanel<UCScript>(); });
             AddMenu("Camera", delegate { ShowPanel<UCCameraHolder>(); });
